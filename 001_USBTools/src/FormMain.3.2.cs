@@ -1,0 +1,102 @@
+using DevExpress.Skins;
+using DevExpress.Utils;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using NLog;
+using OptionEtherCAT;
+using OptionMotorDBSERVO2;
+using System;
+using System.IO;
+using System.IO.Ports;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using USBTools;
+using USBTools.Classes;
+using VCP;
+
+namespace USBTools
+{
+	public partial class FormMain : DevExpress.XtraBars.Ribbon.RibbonForm
+	{
+		/// <summary>
+		/// Maps a drive's object-write result byte to a localized message from the resource file.
+		/// Codes 1 to 16 each have their own message; any other value, including 0, returns an
+		/// empty string, so callers should treat an empty result as having no message to show.
+		/// </summary>
+		public static string GetObjectWriteErrorMessage(byte result)
+		{
+			string result2 = "";
+			switch (result)
+			{
+			case 1:
+				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_OBJ_NOT_EXIST;
+				break;
+			case 2:
+				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_OBJ_NOT_EDITABLE;
+				break;
+			case 3:
+				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_OBJVALUE_OUT_OF_RANGE;
+				break;
+			case 4:
+				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_UNKNOWN_CMDVALUE;
+				break;
+			case 5:
+				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_INCORRECT_OPMODE;
+				break;
+			case 6:
+				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_ERR_CHANGE_OPMODE;
+				break;
+			case 7:
+				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_ALARM_ON;
+				break;
+			case 8:
+				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_TORQUE_DISABLE;
+				break;
+			case 9:
+				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_OVERRIDE_FAIL;
+				break;
+			case 10:
+				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_RUN_FAIL;
+				break;
+			case 11:
+				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_WRONG_POSITIONVALUE;
+				break;
+			case 12:
+				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_WRONG_SPEEDVALUE;
+				break;
+			case 13:
+				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_WRONG_PARAMS;
+				break;
+			case 14:
+				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_ALREADY_EXECUTED;
+				break;
+			case 15:
+				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_MOTION_QUEUE;
+				break;
+			case 16:
+				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_DRVCOMM_FAILED;
+				break;
+			}
+			return result2;
+		}
+		/// <summary>
+		/// Per-user log folder under the roaming application data directory, ending in
+		/// PELRELIX\NetworkSetting. Only the path is built here; nothing in this method creates the
+		/// folder.
+		/// </summary>
+		private string GetLogPath()
+		{
+			return Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PELRELIX"), "NetworkSetting");
+		}
+		protected override void Dispose(bool disposing)
+		{
+			// Managed components are released only on an explicit dispose, not from the finalizer.
+			// The base form is then always disposed.
+			if (disposing && this.components != null)
+			{
+				this.components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+	}
+}
