@@ -15,7 +15,9 @@ namespace USB_VCP_V1
         /// The level byte is cast without a range check, so a value above 4 gives an unnamed enum
         /// value.
         /// </summary>
-        public enum LOGLEVEL { LOGLEVEL_SYSTEM, LOGLEVEL_CRITICAL, LOGLEVEL_WARNING, LOGLEVEL_DEBUG, LOGLEVEL_TRACE };
+        public enum LOGLEVEL { LOGLEVEL_SYSTEM, LOGLEVEL_CRITICAL, LOGLEVEL_WARNING, LOGLEVEL_DEBUG, LOGLEVEL_TRACE,
+            INFO = LOGLEVEL_SYSTEM, ERROR = LOGLEVEL_CRITICAL, WARN = LOGLEVEL_WARNING, DEBUG = LOGLEVEL_DEBUG, TRACE = LOGLEVEL_TRACE,
+            Critical = LOGLEVEL_CRITICAL, Warning = LOGLEVEL_WARNING, Debug = LOGLEVEL_DEBUG, Trace = LOGLEVEL_TRACE };
 
         public const byte CMD_LOG = 0x40;               //Read Logmessage (Polling)
         public const byte LOG_INFO_LOG_EXIST = 0x80;    //Log message exist

@@ -54,7 +54,7 @@ namespace USB_VCP_V1
 
         private bool _SendPacket(PACKET_V1_BASE packetSend) {
             m_latestSendTime = DateTime.Now;
-            return SendAPacket(packetSend.FrameBuffer, (uint)packetSend.FrameSize);
+            return SendAPacket(packetSend.FrameBuffer, packetSend.FrameSize);
         }
 
         /// <summary>
