@@ -6,7 +6,6 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Alerter;
-using DevExpress.XtraBars.Docking2010.Base;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors.ButtonPanel;
 using USB_VCP_V1;

@@ -1,7 +1,5 @@
-using DevExpress.Skins;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
-using DevExpress.XtraEditors;
 using NLog;
 using OptionEtherCAT;
 using OptionMotorDBSERVO2;
@@ -11,8 +9,6 @@ using System.IO.Ports;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using USBTools;
-using USBTools.Classes;
-using VCP;
 
 namespace USBTools
 {

@@ -19,7 +19,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using DevExpress.XtraBars.Docking2010.Base;
 using DevExpress.XtraBars.Docking2010.Views.Tabbed;
 using System.Threading;
 using System.Diagnostics.Contracts;

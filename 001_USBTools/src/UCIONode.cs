@@ -78,7 +78,7 @@ namespace USBTools
 
         public void UpdateStatus()
         {
-            pictureBoxStatus.Image = m_bON ? (m_bType ? Properties.Resources.Image_bullet_green : Properties.Resources.Image_bullet_red) : Properties.Resources.Image_bullet_white;
+            pictureBoxStatus.Image = m_bON ? (m_bType ? Properties.Resources.bullet_green : Properties.Resources.bullet_red) : Properties.Resources.bullet_white;
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace USBTools
             // 
             // pictureBoxStatus
             // 
-            this.pictureBoxStatus.Image = global::USBTools.Properties.Resources.Image_bullet_white;
+            this.pictureBoxStatus.Image = global::USBTools.Properties.Resources.bullet_white;
             this.pictureBoxStatus.Location = new System.Drawing.Point(0, 0);
             this.pictureBoxStatus.Name = "pictureBoxStatus";
             this.pictureBoxStatus.Size = new System.Drawing.Size(20, 20);

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using USB_VCP;
+using USB_VCP_V1;
 
 namespace USBTools
 {

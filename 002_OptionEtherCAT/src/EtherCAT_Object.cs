@@ -782,6 +782,10 @@ namespace OptionEtherCAT
     /// </summary>
     public class EtherCATSubObjectInfo : EtherCATObjectBase
     {
+        public static class ACCESSRESULT
+        {
+            public const ushort FAIL = 0;   // 접근 권한 없음
+        }
         private ushort _ID;
         private byte _subindex;
 

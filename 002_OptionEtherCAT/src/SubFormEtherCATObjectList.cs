@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using DevExpress.Data;
 using DevExpress.Utils;
 
 using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.UI;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;

@@ -105,7 +105,7 @@ namespace OptionMotorDBSERVO2
         /// </summary>
         public void InitPage()
         {
-            if (this.m_MotorDB.LoadFromDevice(this.m_DrvComm) == MotorDBSERVO2Result.OK)
+            if (this.m_MotorDB.LoadFromDevice(this.m_DrvComm) == DOWNLOAD_RESULT.RESULT_OK)
             {
                 // Cleared first so a mechanism type outside 0 to 2 leaves no button selected,
                 // which TryLeavePage then refuses.
@@ -231,7 +231,7 @@ namespace OptionMotorDBSERVO2
 
             // Saved before calibration mode is set, so the drive holds the new values when it
             // enters that mode.
-            if (this.m_MotorDB.SaveToDevice(this.m_DrvComm) != MotorDBSERVO2Result.OK)
+            if (this.m_MotorDB.SaveToDevice(this.m_DrvComm) != DOWNLOAD_RESULT.RESULT_OK)
             {
                 MessageBox.Show(Resources.MESSAGE_ENCCALIB_FAIL_COMMERR, 
                                 Resources.MSGTITLE_ENCCALIBRATION_FAIL, 

@@ -742,7 +742,7 @@ namespace OptionMotorDBSERVO2
             Thread.Sleep(100);
 
             int val;
-            if (MotorDBSERVO2.LoadFBStepSizeFromDevice(m_DrvComm, out val) != ILError.NoError)
+            if (MotorDBSERVO2.LoadFBStepSizeFromDevice(m_DrvComm, out val) != DOWNLOAD_RESULT.RESULT_OK)
             {
                 m_ResultMessage = Properties.Resources.MESSAGE_ENCCALIB_FAIL_COMMERR;
                 m_Logger.Fatal("CALIB-CRT Failed to read FBStepSize!");

@@ -1,5 +1,4 @@
 using System;
-using DevExpress.Data;
 using USB_VCP_V1;
 namespace OptionMotorDBSERVO2
 {

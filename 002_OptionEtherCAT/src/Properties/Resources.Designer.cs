@@ -110,9 +110,29 @@ namespace OptionEtherCAT.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap cellsautoheight__32x32 {
+            get {
+                object obj = ResourceManager.GetObject("cellsautoheight__32x32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap clear {
             get {
                 object obj = ResourceManager.GetObject("clear", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap clear_32x32 {
+            get {
+                object obj = ResourceManager.GetObject("clear_32x32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -133,6 +153,16 @@ namespace OptionEtherCAT.Properties {
         internal static System.Drawing.Bitmap CommingSoon {
             get {
                 object obj = ResourceManager.GetObject("CommingSoon", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap crossbandline_32x32 {
+            get {
+                object obj = ResourceManager.GetObject("crossbandline_32x32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -230,10 +260,98 @@ namespace OptionEtherCAT.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap EtherCAT_Diagram {
+            get {
+                object obj = ResourceManager.GetObject("EtherCAT_Diagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap ExportExcel_16x16 {
             get {
                 object obj = ResourceManager.GetObject("ExportExcel_16x16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;?xml version=&quot;1.0&quot; encoding=&quot;utf-8&quot;?&gt;
+        ///&lt;EtherCATInfo xmlns:xsi=&quot;http://www.w3.org/2001/XMLSchema-instance&quot; Version=&quot;1.6&quot;&gt;
+        ///  &lt;Vendor&gt;
+        ///    &lt;Id&gt;#x00000000&lt;/Id&gt;
+        ///    &lt;Name&gt;Generic&lt;/Name&gt;
+        ///  &lt;/Vendor&gt;
+        ///  &lt;Descriptions&gt;
+        ///    &lt;Groups&gt;
+        ///      &lt;Group&gt;
+        ///        &lt;Type&gt;Drive&lt;/Type&gt;
+        ///        &lt;Name&gt;Drives&lt;/Name&gt;
+        ///      &lt;/Group&gt;
+        ///    &lt;/Groups&gt;
+        ///    &lt;Devices&gt;
+        ///      &lt;Device Physics=&quot;YY&quot;&gt;
+        ///        &lt;Type ProductCode=&quot;#x00000002&quot; RevisionNo=&quot;#x00000001&quot;&gt;EtherCAT Drive CON&lt;/Type&gt;
+        ///        &lt;Name&gt;EtherCAT Drive CON&lt;/Name&gt;
+        ///        &lt;GroupType&gt; [rest of string was truncated]&quot;;.
+        /// </summary>
+        internal static string FILE_EtherCAT_CON_ESI {
+            get {
+                return ResourceManager.GetString("FILE_EtherCAT_CON_ESI", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;?xml version=&quot;1.0&quot; encoding=&quot;utf-8&quot;?&gt;
+        ///&lt;EtherCATInfo xmlns:xsi=&quot;http://www.w3.org/2001/XMLSchema-instance&quot; Version=&quot;1.6&quot;&gt;
+        ///  &lt;Vendor&gt;
+        ///    &lt;Id&gt;#x00000000&lt;/Id&gt;
+        ///    &lt;Name&gt;Generic&lt;/Name&gt;
+        ///  &lt;/Vendor&gt;
+        ///  &lt;Descriptions&gt;
+        ///    &lt;Groups&gt;
+        ///      &lt;Group&gt;
+        ///        &lt;Type&gt;Drive&lt;/Type&gt;
+        ///        &lt;Name&gt;Drives&lt;/Name&gt;
+        ///      &lt;/Group&gt;
+        ///    &lt;/Groups&gt;
+        ///    &lt;Devices&gt;
+        ///      &lt;Device Physics=&quot;YY&quot;&gt;
+        ///        &lt;Type ProductCode=&quot;#x00000001&quot; RevisionNo=&quot;#x00000001&quot;&gt;EtherCAT Drive&lt;/Type&gt;
+        ///        &lt;Name&gt;EtherCAT Drive&lt;/Name&gt;
+        ///        &lt;GroupType&gt;Drive&lt;/G [rest of string was truncated]&quot;;.
+        /// </summary>
+        internal static string FILE_EtherCAT_ESI {
+            get {
+                return ResourceManager.GetString("FILE_EtherCAT_ESI", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;?xml version=&quot;1.0&quot; encoding=&quot;utf-8&quot;?&gt;
+        ///&lt;EtherCATInfo xmlns:xsi=&quot;http://www.w3.org/2001/XMLSchema-instance&quot; Version=&quot;1.6&quot;&gt;
+        ///  &lt;Vendor&gt;
+        ///    &lt;Id&gt;#x00000000&lt;/Id&gt;
+        ///    &lt;Name&gt;Generic&lt;/Name&gt;
+        ///  &lt;/Vendor&gt;
+        ///  &lt;Descriptions&gt;
+        ///    &lt;Groups&gt;
+        ///      &lt;Group&gt;
+        ///        &lt;Type&gt;Drive&lt;/Type&gt;
+        ///        &lt;Name&gt;Drives&lt;/Name&gt;
+        ///      &lt;/Group&gt;
+        ///    &lt;/Groups&gt;
+        ///    &lt;Devices&gt;
+        ///      &lt;Device Physics=&quot;YY&quot;&gt;
+        ///        &lt;Type ProductCode=&quot;#x00000003&quot; RevisionNo=&quot;#x00000001&quot;&gt;PULSERVO EtherCAT&lt;/Type&gt;
+        ///        &lt;Name&gt;PULSERVO EtherCAT&lt;/Name&gt;
+        ///        &lt;GroupType&gt;Dr [rest of string was truncated]&quot;;.
+        /// </summary>
+        internal static string FILE_PULSERVO_ESI {
+            get {
+                return ResourceManager.GetString("FILE_PULSERVO_ESI", resourceCulture);
             }
         }
         
@@ -280,6 +398,36 @@ namespace OptionEtherCAT.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap icon_error {
+            get {
+                object obj = ResourceManager.GetObject("icon_error", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap icon_info {
+            get {
+                object obj = ResourceManager.GetObject("icon_info", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap icon_warning {
+            get {
+                object obj = ResourceManager.GetObject("icon_warning", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap InfoCircle_16x16 {
             get {
                 object obj = ResourceManager.GetObject("InfoCircle_16x16", resourceCulture);
@@ -294,6 +442,177 @@ namespace OptionEtherCAT.Properties {
             get {
                 object obj = ResourceManager.GetObject("IO_Channel", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error.
+        /// </summary>
+        internal static string KEYWORD_ECATDIAG_ERROR {
+            get {
+                return ResourceManager.GetString("KEYWORD_ECATDIAG_ERROR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Info.
+        /// </summary>
+        internal static string KEYWORD_ECATDIAG_INFO {
+            get {
+                return ResourceManager.GetString("KEYWORD_ECATDIAG_INFO", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Message.
+        /// </summary>
+        internal static string KEYWORD_ECATDIAG_MSG {
+            get {
+                return ResourceManager.GetString("KEYWORD_ECATDIAG_MSG", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Time.
+        /// </summary>
+        internal static string KEYWORD_ECATDIAG_TIME {
+            get {
+                return ResourceManager.GetString("KEYWORD_ECATDIAG_TIME", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Type.
+        /// </summary>
+        internal static string KEYWORD_ECATDIAG_TYPE {
+            get {
+                return ResourceManager.GetString("KEYWORD_ECATDIAG_TYPE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Warning.
+        /// </summary>
+        internal static string KEYWORD_ECATDIAG_WARNING {
+            get {
+                return ResourceManager.GetString("KEYWORD_ECATDIAG_WARNING", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hex.
+        /// </summary>
+        internal static string KEYWORD_ECATOBJ_HEXVALUE {
+            get {
+                return ResourceManager.GetString("KEYWORD_ECATOBJ_HEXVALUE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Index.
+        /// </summary>
+        internal static string KEYWORD_ECATOBJ_INDEX {
+            get {
+                return ResourceManager.GetString("KEYWORD_ECATOBJ_INDEX", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Name.
+        /// </summary>
+        internal static string KEYWORD_ECATOBJ_NAME {
+            get {
+                return ResourceManager.GetString("KEYWORD_ECATOBJ_NAME", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Value.
+        /// </summary>
+        internal static string KEYWORD_ECATOBJ_VALUE {
+            get {
+                return ResourceManager.GetString("KEYWORD_ECATOBJ_VALUE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Current DC event.
+        /// </summary>
+        internal static string KEYWORD_ECATPACKET_CURRDC {
+            get {
+                return ResourceManager.GetString("KEYWORD_ECATPACKET_CURRDC", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Current SM event.
+        /// </summary>
+        internal static string KEYWORD_ECATPACKET_CURRSMEVENT {
+            get {
+                return ResourceManager.GetString("KEYWORD_ECATPACKET_CURRSMEVENT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Next DC event.
+        /// </summary>
+        internal static string KEYWORD_ECATPACKET_NEXTDC {
+            get {
+                return ResourceManager.GetString("KEYWORD_ECATPACKET_NEXTDC", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Previous DC event.
+        /// </summary>
+        internal static string KEYWORD_ECATPACKET_PREVDC {
+            get {
+                return ResourceManager.GetString("KEYWORD_ECATPACKET_PREVDC", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Station alias.
+        /// </summary>
+        internal static string KEYWORD_INFO_CSA {
+            get {
+                return ResourceManager.GetString("KEYWORD_INFO_CSA", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Model name.
+        /// </summary>
+        internal static string KEYWORD_INFO_MODELNAME {
+            get {
+                return ResourceManager.GetString("KEYWORD_INFO_MODELNAME", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Station address.
+        /// </summary>
+        internal static string KEYWORD_INFO_PHYSICALADDR {
+            get {
+                return ResourceManager.GetString("KEYWORD_INFO_PHYSICALADDR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Type.
+        /// </summary>
+        internal static string KEYWORD_INFO_TYPE {
+            get {
+                return ResourceManager.GetString("KEYWORD_INFO_TYPE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Version.
+        /// </summary>
+        internal static string KEYWORD_INFO_VERSION {
+            get {
+                return ResourceManager.GetString("KEYWORD_INFO_VERSION", resourceCulture);
             }
         }
         
@@ -338,11 +657,111 @@ namespace OptionEtherCAT.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Failed to convert the file..
+        /// </summary>
+        internal static string MESSAGE_EFWCONVERT_CONVERT_FAIL {
+            get {
+                return ResourceManager.GetString("MESSAGE_EFWCONVERT_CONVERT_FAIL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The file was converted successfully..
+        /// </summary>
+        internal static string MESSAGE_EFWCONVERT_CONVERT_SUCCESS {
+            get {
+                return ResourceManager.GetString("MESSAGE_EFWCONVERT_CONVERT_SUCCESS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The output file name is not valid..
+        /// </summary>
+        internal static string MESSAGE_EFWCONVERT_INVALIDOUTFILENAME {
+            get {
+                return ResourceManager.GetString("MESSAGE_EFWCONVERT_INVALIDOUTFILENAME", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The output file already exists. Do you want to overwrite it?.
+        /// </summary>
+        internal static string MESSAGE_EFWCONVERT_OUTFILEOVERWRITE {
+            get {
+                return ResourceManager.GetString("MESSAGE_EFWCONVERT_OUTFILEOVERWRITE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The source file does not exist..
+        /// </summary>
+        internal static string MESSAGE_EFWCONVERT_SRCNOTEXIST {
+            get {
+                return ResourceManager.GetString("MESSAGE_EFWCONVERT_SRCNOTEXIST", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0} after power on.
+        /// </summary>
+        internal static string MESSAGE_HISTORY_POR_TIMEFORMAT {
+            get {
+                return ResourceManager.GetString("MESSAGE_HISTORY_POR_TIMEFORMAT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cannot read the cycle time, or the cycle time is out of range (250 to 16000 us)..
+        /// </summary>
+        internal static string MESSAGE_PACKETTIMING_CYCLETIME {
+            get {
+                return ResourceManager.GetString("MESSAGE_PACKETTIMING_CYCLETIME", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The device is not in OP state..
+        /// </summary>
+        internal static string MESSAGE_PACKETTIMING_NOT_OP {
+            get {
+                return ResourceManager.GetString("MESSAGE_PACKETTIMING_NOT_OP", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The device does not support packet timing..
+        /// </summary>
+        internal static string MESSAGE_PACKETTIMING_NOT_SUPPORT {
+            get {
+                return ResourceManager.GetString("MESSAGE_PACKETTIMING_NOT_SUPPORT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cannot read the synchronization type (0x1C32:01)..
+        /// </summary>
+        internal static string MESSAGE_PACKETTIMING_SYNCTYPE1 {
+            get {
+                return ResourceManager.GetString("MESSAGE_PACKETTIMING_SYNCTYPE1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap missing {
             get {
                 object obj = ResourceManager.GetObject("missing", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap next_32x32 {
+            get {
+                object obj = ResourceManager.GetObject("next_32x32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -410,6 +829,16 @@ namespace OptionEtherCAT.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap stop_32x32 {
+            get {
+                object obj = ResourceManager.GetObject("stop_32x32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap sub_16x16 {
             get {
                 object obj = ResourceManager.GetObject("sub_16x16", resourceCulture);
@@ -424,6 +853,64 @@ namespace OptionEtherCAT.Properties {
             get {
                 object obj = ResourceManager.GetObject("system", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap Text_Duplicated {
+            get {
+                object obj = ResourceManager.GetObject("Text_Duplicated", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap Text_Normal {
+            get {
+                object obj = ResourceManager.GetObject("Text_Normal", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap Text_Overlapped1 {
+            get {
+                object obj = ResourceManager.GetObject("Text_Overlapped1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap Text_Overlapped2 {
+            get {
+                object obj = ResourceManager.GetObject("Text_Overlapped2", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to EtherCAT Packet Timing.
+        /// </summary>
+        internal static string TITLE_ECAT_PACKET_TIMING {
+            get {
+                return ResourceManager.GetString("TITLE_ECAT_PACKET_TIMING", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to EFW Firmware Converter.
+        /// </summary>
+        internal static string TITLE_EFWCONVERTER {
+            get {
+                return ResourceManager.GetString("TITLE_EFWCONVERTER", resourceCulture);
             }
         }
         

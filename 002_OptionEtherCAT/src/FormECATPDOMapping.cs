@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace OptionEtherCAT
+{
+    public class FormECATPDOMapping : Form
+    {
+        public FormECATPDOMapping()
+        {
+        }
+    }
+}
