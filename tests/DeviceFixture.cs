@@ -18,11 +18,13 @@ namespace Tests
         const int SIGTERM = 15;
 
         readonly Process script;
-        readonly string workdir;
-        readonly BlockingCollection<string> output = new BlockingCollection<string>();
+                readonly BlockingCollection<string> output = new BlockingCollection<string>();
 
         /// <summary>The COM link of the drive, as an absolute path.</summary>
         public readonly string PortPath;
+
+        /// <summary>The folder holding the COM link, and the Mono registry where the port is registered.</summary>
+        public readonly string Workdir, RegistryPath;
 
         public DeviceFixture()
         {
@@ -37,16 +39,17 @@ namespace Tests
             {
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
             }
-            workdir = Path.Combine(Path.GetTempPath(), "drive-test-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            Directory.CreateDirectory(workdir);
+            Workdir = Path.Combine(Path.GetTempPath(), "drive-test-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            RegistryPath = Path.Combine(Workdir, "registry");
+            Directory.CreateDirectory(Workdir);
 
-            var start = new ProcessStartInfo("bash", string.Format("\"{0}\" NONE \"{1}\"", Path.Combine(root, "stubs", "device", "start.sh"), workdir))
+            var start = new ProcessStartInfo("bash", string.Format("\"{0}\" NONE \"{1}\"", Path.Combine(root, "stubs", "device", "start.sh"), Workdir))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
             };
-            start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(workdir, "registry");
+            start.EnvironmentVariables["MONO_REGISTRY_PATH"] = RegistryPath;
             script = Process.Start(start);
             script.OutputDataReceived += (sender, e) => { if (e.Data != null) output.Add(e.Data); };
             script.ErrorDataReceived += (sender, e) => { if (e.Data != null) output.Add(e.Data); };
@@ -86,7 +89,7 @@ namespace Tests
             }
             try
             {
-                Directory.Delete(workdir, true);
+                Directory.Delete(Workdir, true);
             }
             catch (IOException)
             {
