@@ -3,6 +3,6 @@
 # with no network) and starts the program beside it. Usage: ./run.sh [ECAT|NONE]
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
-dotnet build "$here/USBTools.sln" -nologo -v quiet -clp:NoSummary
+dotnet build "$here/USBTools.sln" -nologo -v quiet -clp:ErrorsOnly
 cd "$here/001_USBTools/bin/Debug/net48"
 exec "$here/stubs/device/start.sh" "${1:-ECAT}" . -- mono USBTools.exe

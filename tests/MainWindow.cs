@@ -26,6 +26,7 @@ namespace Tests
         public DialogResult Answer = DialogResult.Yes;
 
         readonly System.Windows.Forms.Timer answering = new System.Windows.Forms.Timer { Interval = 50 };
+        readonly List<KeyValuePair<Type, Action<Form>>> dialogActions = new List<KeyValuePair<Type, Action<Form>>>();
 
         static MainWindow()
         {
@@ -130,8 +131,28 @@ namespace Tests
             } while (DateTime.Now < due);
         }
 
+        /// <summary>Acts once on the next open form of type T (a dialog the program shows modally).</summary>
+        public void OnDialog<T>(Action<T> action) where T : Form
+        {
+            dialogActions.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => action((T)f)));
+        }
+
+        public static TField Field<TField>(object owner, string name)
+        {
+            return (TField)owner.GetType().GetField(name, Members).GetValue(owner);
+        }
+
         void AnswerMessageBoxes(object sender, EventArgs e)
         {
+            foreach (var pending in dialogActions.ToList())
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType() == pending.Key && f.Visible);
+                if (dialog != null)
+                {
+                    dialogActions.Remove(pending);
+                    pending.Value(dialog);
+                }
+            }
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
             {
                 Messages.Add((string)box.GetType().GetField("msgbox_text", Members).GetValue(box));

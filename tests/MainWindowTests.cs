@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using USB_VCP_V1;
+using USBTools;
 using Xunit;
 
 namespace Tests
@@ -34,15 +35,87 @@ namespace Tests
                 var info = window.Field<ListView>("listViewDeviceInfo").Items.Cast<ListViewItem>().ToList();
                 Assert.Contains(info, i => i.SubItems.Count > 1 && i.SubItems[1].Text == "SERVO2 USB Drive");
 
-                window.Until(() => window.Field<RichTextBox>("richTextBoxOutput").Text.Contains("Hello"));
+                Assert.True(window.Until(() => window.Field<RichTextBox>("richTextBoxOutput").Text.Contains("Hello")));
                 window.Call("dockPanelOutputWindow_CustomButtonClick", null, new DevExpress.XtraBars.Docking2010.ButtonEventArgs(
                     window.Field<DevExpress.XtraBars.Docking.DockPanel>("dockPanelOutputWindow").CustomHeaderButtons.Cast<DevExpress.XtraBars.Docking.CustomHeaderButton>().First(b => "Clear".Equals(b.Tag))));
                 Assert.Equal("", window.Field<RichTextBox>("richTextBoxOutput").Text);
 
                 window.Click("barButtonItemDisconnect");
-                Assert.True(window.Field<BarItem>("barButtonItemConnect").Enabled);
+                Assert.True(window.Until(() => window.Field<BarItem>("barButtonItemConnect").Enabled));
                 Assert.False(VCPComm_Manager.Instance.IsConnected());
             }
+        }
+
+        [Fact]
+        public void OptionsAreSavedAndUsedAtTheNextConnect()
+        {
+            using (var window = new MainWindow(device))
+            {
+                try
+                {
+                    window.OnDialog<FormOption>(dialog =>
+                    {
+                        MainWindow.Field<CheckBox>(dialog, "checkBoxShowMotionTestFirst").Checked = false;
+                        MainWindow.Field<Button>(dialog, "buttonOK").PerformClick();
+                    });
+                    window.Click("barButtonItemOption");
+                    Assert.False((bool)Settings("Reload", "ShowMotionTestFirst"));
+
+                    window.Connect();
+                    Assert.Null(window.Document<Form>());
+                }
+                finally
+                {
+                    Settings("Reset", "ShowMotionTestFirst");
+                }
+            }
+        }
+
+        [Fact]
+        public void AboutShowsTheProgramNameAndVersion()
+        {
+            using (var window = new MainWindow(device))
+            {
+                window.Click("barButtonItemAbout");
+                FormAbout about = Application.OpenForms.OfType<FormAbout>().Single();
+                Assert.Equal("KittyKit", MainWindow.Field<Label>(about, "labelName").Text);
+                Assert.StartsWith("Version 1.", MainWindow.Field<Label>(about, "labelVersion").Text);
+                about.Close();
+            }
+        }
+
+        [Fact]
+        public void ExitDisconnectsAndClosesTheWindow()
+        {
+            using (var window = new MainWindow(device, MainWindow.With("ShowMotionTestFirst", false)))
+            {
+                window.Connect();
+                window.Click("barButtonItemExit");
+                Assert.True(window.Form.IsDisposed || !window.Form.Visible);
+                Assert.False(VCPComm_Manager.Instance.IsConnected());
+            }
+        }
+
+        [Fact]
+        public void TheDriveGoingAwayDisconnects()
+        {
+            using (var drive = new DeviceFixture())
+            using (var window = new MainWindow(drive, MainWindow.With("ShowMotionTestFirst", false)))
+            {
+                window.Connect();
+                drive.Dispose();
+                Assert.True(window.Until(() => !window.Field<bool>("m_IsConnectionEstablished")));
+                Assert.True(window.Field<BarItem>("barButtonItemConnect").Enabled);
+                Assert.Equal("Disconnected", window.Field<BarStaticItem>("barStaticItemConnection").Caption);
+            }
+        }
+
+        /// <summary>Calls Reload or Reset on the program's settings and returns one of them.</summary>
+        static object Settings(string method, string name)
+        {
+            object settings = typeof(FormMain).Assembly.GetType("USBTools.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings.GetType().GetMethod(method).Invoke(settings, null);
+            return settings.GetType().GetProperty(name).GetValue(settings);
         }
 
         static void Call(MainWindow window, string beforePopup)
