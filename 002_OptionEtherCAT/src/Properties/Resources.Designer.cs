@@ -305,7 +305,12 @@ namespace OptionEtherCAT.Properties {
         
         /// <summary>
         ///   Looks up a localized string similar to &lt;?xml version=&quot;1.0&quot; encoding=&quot;utf-8&quot;?&gt;
-        ///&lt;EtherCATInfo xmlns:xsi=&quot;http://www.w3.org/2001/XMLSchema-instance&quot; Version=&quot;1.6&quot;&gt;
+        ///&lt;!--
+        ///  The SERVO2 EtherCAT drive: identity, object dictionary and diagnosis messages. The drive
+        ///  stand-in (stubs/device) serves exactly these objects; objects without DefaultData take their
+        ///  value from the drive's own state. Messages are the TextIds of its Event History Area.
+        ///--&gt;
+        ///&lt;EtherCATInfo Version=&quot;1.6&quot;&gt;
         ///  &lt;Vendor&gt;
         ///    &lt;Id&gt;#x00000000&lt;/Id&gt;
         ///    &lt;Name&gt;Generic&lt;/Name&gt;
@@ -314,14 +319,7 @@ namespace OptionEtherCAT.Properties {
         ///    &lt;Groups&gt;
         ///      &lt;Group&gt;
         ///        &lt;Type&gt;Drive&lt;/Type&gt;
-        ///        &lt;Name&gt;Drives&lt;/Name&gt;
-        ///      &lt;/Group&gt;
-        ///    &lt;/Groups&gt;
-        ///    &lt;Devices&gt;
-        ///      &lt;Device Physics=&quot;YY&quot;&gt;
-        ///        &lt;Type ProductCode=&quot;#x00000001&quot; RevisionNo=&quot;#x00000001&quot;&gt;EtherCAT Drive&lt;/Type&gt;
-        ///        &lt;Name&gt;EtherCAT Drive&lt;/Name&gt;
-        ///        &lt;GroupType&gt;Drive&lt;/G [rest of string was truncated]&quot;;.
+        ///        &lt;Name&gt;Drives&lt;/Name&gt; [rest of string was truncated]&quot;;.
         /// </summary>
         internal static string FILE_EtherCAT_ESI {
             get {
