@@ -645,8 +645,8 @@ namespace OptionEtherCAT
 
         /// <summary>
         /// Reads port nPortNo (0..3) from two bytes of register 0x0110 and a register block
-        /// starting at 0x0300. Link is bit 4+n of the first byte; loop is bit n and comm is bit 1+n
-        /// of the second byte, so for port 1 these are bits 5, 1 and 2. Port numbers of 4 and above
+        /// starting at 0x0300. Link is bit 4+n of the first byte; loop is bit 2n and comm is bit 2n+1
+        /// of the second byte, so for port 1 these are bits 5, 2 and 3. Port numbers of 4 and above
         /// leave every value unchanged.
         /// </summary>
         public void Update(byte nPortNo, byte regDLStaMask0, byte regDLStaMask1,byte[] regRxErr)
@@ -655,8 +655,8 @@ namespace OptionEtherCAT
             {
                 //UPDATE register0
                 bLinkStatus = ((regDLStaMask0 & (1 << (0x04 + nPortNo))) != 0);
-                bLoopStatus = ((regDLStaMask1 & (1 << nPortNo)) != 0);
-                bCommStatus = ((regDLStaMask1 & (1 << (0x01 + nPortNo))) != 0);
+                bLoopStatus = ((regDLStaMask1 & (1 << (nPortNo * 2))) != 0);
+                bCommStatus = ((regDLStaMask1 & (1 << (0x01 + nPortNo * 2))) != 0);
 
                 //UPDATE register300~313
                 nErrLinkLost = regRxErr[0x10 + nPortNo];
