@@ -12,7 +12,7 @@ namespace Tests
     /// folder (so the COM link is unique to this run) with its own Mono registry, and unplugs it
     /// (SIGTERM, so the script removes its link and registry entry) when the tests are done.
     /// </summary>
-    public sealed class DeviceFixture : IDisposable
+    public class DeviceFixture : IDisposable
     {
         public const string Collection = "Drive stand-in";
         const int SIGTERM = 15;
@@ -26,7 +26,12 @@ namespace Tests
         /// <summary>The folder holding the COM link, and the Mono registry where the port is registered.</summary>
         public readonly string Workdir, RegistryPath;
 
-        public DeviceFixture()
+        public DeviceFixture() : this("NONE")
+        {
+        }
+
+        /// <summary>Plugs in the drive with the given network: "NONE" or "ECAT".</summary>
+        protected DeviceFixture(string network)
         {
             string preload = Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "";
             if (!preload.Contains("libptyshim.so"))
@@ -40,10 +45,11 @@ namespace Tests
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
             }
             Workdir = Path.Combine(Path.GetTempPath(), "drive-test-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            RegistryPath = Path.Combine(Workdir, "registry");
+            // One registry for the whole test run: Mono reads MONO_REGISTRY_PATH once per process.
+            RegistryPath = Path.Combine(Path.GetTempPath(), "drive-test-registry-" + Process.GetCurrentProcess().Id);
             Directory.CreateDirectory(Workdir);
 
-            var start = new ProcessStartInfo("bash", string.Format("\"{0}\" NONE \"{1}\"", Path.Combine(root, "stubs", "device", "start.sh"), Workdir))
+            var start = new ProcessStartInfo("bash", string.Format("\"{0}\" {1} \"{2}\"", Path.Combine(root, "stubs", "device", "start.sh"), network, Workdir))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -90,6 +96,7 @@ namespace Tests
             try
             {
                 Directory.Delete(Workdir, true);
+                Directory.Delete(RegistryPath, true);
             }
             catch (IOException)
             {
