@@ -18,7 +18,7 @@ namespace Tests
         const int SIGTERM = 15;
 
         readonly Process script;
-                readonly BlockingCollection<string> output = new BlockingCollection<string>();
+        readonly BlockingCollection<string> output = new BlockingCollection<string>();
 
         /// <summary>The COM link of the drive, as an absolute path.</summary>
         public readonly string PortPath;
@@ -96,7 +96,6 @@ namespace Tests
             try
             {
                 Directory.Delete(Workdir, true);
-                Directory.Delete(RegistryPath, true);
             }
             catch (IOException)
             {
