@@ -484,5 +484,14 @@ namespace OptionMotorDBSERVO2.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Encoder calibration.
+        /// </summary>
+        internal static string TITLE_WND_ENCODER_CALIBRATION {
+            get {
+                return ResourceManager.GetString("TITLE_WND_ENCODER_CALIBRATION", resourceCulture);
+            }
+        }
     }
 }
