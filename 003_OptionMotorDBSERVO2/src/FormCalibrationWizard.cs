@@ -77,6 +77,16 @@ namespace OptionMotorDBSERVO2
             ((Form)page).Show();
 
             page.InitPage();
+            this.UpdateNextButton();
+        }
+
+        /// <summary>
+        /// Next is off while the calibration runs: pressed then, Progress would go on to Finish
+        /// in the middle of the run.
+        /// </summary>
+        private void UpdateNextButton()
+        {
+            this.buttonNext.Enabled = !(this.m_Progress.bgworker != null && this.m_Progress.bgworker.IsBusy);
         }
 
         private void FormCalibrationWizard_Load(object sender, EventArgs e)
@@ -87,8 +97,7 @@ namespace OptionMotorDBSERVO2
 
         private void timerCyclic_Tick(object sender, EventArgs e)
         {
-            // 캘리브레이션이 도는 동안 Next 를 누르면 Progress 가 중간에 Finish 로 넘어가므로 막는다.
-            this.buttonNext.Enabled = !(this.m_Progress.bgworker != null && this.m_Progress.bgworker.IsBusy);
+            this.UpdateNextButton();
             this.CurrentPage.CyclicUpdate();
         }
 
