@@ -572,6 +572,51 @@ namespace OptionEtherCAT.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Parameter files (*.csv)|*.csv|All files (*.*)|*.*.
+        /// </summary>
+        internal static string KEYWORD_ECATPARAM_FILE {
+            get {
+                return ResourceManager.GetString("KEYWORD_ECATPARAM_FILE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bits.
+        /// </summary>
+        internal static string KEYWORD_ECATPDO_BITS {
+            get {
+                return ResourceManager.GetString("KEYWORD_ECATPDO_BITS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to PDO.
+        /// </summary>
+        internal static string KEYWORD_ECATPDO_PDO {
+            get {
+                return ResourceManager.GetString("KEYWORD_ECATPDO_PDO", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Motor DB files (*.txt)|*.txt|All files (*.*)|*.*.
+        /// </summary>
+        internal static string KEYWORD_EFWCONVERT_MOTORDBFILE {
+            get {
+                return ResourceManager.GetString("KEYWORD_EFWCONVERT_MOTORDBFILE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Firmware files (*.efw)|*.efw|All files (*.*)|*.*.
+        /// </summary>
+        internal static string KEYWORD_FWUPDATE_FILE {
+            get {
+                return ResourceManager.GetString("KEYWORD_FWUPDATE_FILE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Station alias.
         /// </summary>
         internal static string KEYWORD_INFO_CSA {
@@ -657,6 +702,78 @@ namespace OptionEtherCAT.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Restore the default values of all parameters in the drive?.
+        /// </summary>
+        internal static string MESSAGE_ECATPARAM_DEFAULT {
+            get {
+                return ResourceManager.GetString("MESSAGE_ECATPARAM_DEFAULT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The default parameters were restored..
+        /// </summary>
+        internal static string MESSAGE_ECATPARAM_DEFAULT_DONE {
+            get {
+                return ResourceManager.GetString("MESSAGE_ECATPARAM_DEFAULT_DONE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0} parameters were exported to {1}..
+        /// </summary>
+        internal static string MESSAGE_ECATPARAM_EXPORT_DONE {
+            get {
+                return ResourceManager.GetString("MESSAGE_ECATPARAM_EXPORT_DONE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0} parameters were read from {1}; {2} of them were written to the drive..
+        /// </summary>
+        internal static string MESSAGE_ECATPARAM_IMPORT_DONE {
+            get {
+                return ResourceManager.GetString("MESSAGE_ECATPARAM_IMPORT_DONE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Line {0} of {1} names no parameter of this drive: {2}....
+        /// </summary>
+        internal static string MESSAGE_ECATPARAM_IMPORT_UNKNOWN {
+            get {
+                return ResourceManager.GetString("MESSAGE_ECATPARAM_IMPORT_UNKNOWN", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0} is not a valid value for {1}..
+        /// </summary>
+        internal static string MESSAGE_ECATPARAM_INVALID_VALUE {
+            get {
+                return ResourceManager.GetString("MESSAGE_ECATPARAM_INVALID_VALUE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The parameters were stored in the drive..
+        /// </summary>
+        internal static string MESSAGE_ECATPARAM_SAVE_DONE {
+            get {
+                return ResourceManager.GetString("MESSAGE_ECATPARAM_SAVE_DONE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The drive refused to write {0} (result {1})..
+        /// </summary>
+        internal static string MESSAGE_ECATPARAM_WRITE_FAIL {
+            get {
+                return ResourceManager.GetString("MESSAGE_ECATPARAM_WRITE_FAIL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Failed to convert the file..
         /// </summary>
         internal static string MESSAGE_EFWCONVERT_CONVERT_FAIL {
@@ -698,6 +815,33 @@ namespace OptionEtherCAT.Properties {
         internal static string MESSAGE_EFWCONVERT_SRCNOTEXIST {
             get {
                 return ResourceManager.GetString("MESSAGE_EFWCONVERT_SRCNOTEXIST", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The file was sent to the drive..
+        /// </summary>
+        internal static string MESSAGE_FWUPDATE_DONE {
+            get {
+                return ResourceManager.GetString("MESSAGE_FWUPDATE_DONE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The file could not be sent to the drive..
+        /// </summary>
+        internal static string MESSAGE_FWUPDATE_FAIL {
+            get {
+                return ResourceManager.GetString("MESSAGE_FWUPDATE_FAIL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0} is not a {1} file for this drive..
+        /// </summary>
+        internal static string MESSAGE_FWUPDATE_REFUSED {
+            get {
+                return ResourceManager.GetString("MESSAGE_FWUPDATE_REFUSED", resourceCulture);
             }
         }
         
@@ -906,11 +1050,47 @@ namespace OptionEtherCAT.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to EtherCAT Parameters.
+        /// </summary>
+        internal static string TITLE_ECAT_PARAMETERS {
+            get {
+                return ResourceManager.GetString("TITLE_ECAT_PARAMETERS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to PDO Mapping.
+        /// </summary>
+        internal static string TITLE_ECAT_PDOMAPPING {
+            get {
+                return ResourceManager.GetString("TITLE_ECAT_PDOMAPPING", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to EFW Firmware Converter.
         /// </summary>
         internal static string TITLE_EFWCONVERTER {
             get {
                 return ResourceManager.GetString("TITLE_EFWCONVERTER", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to EFW MotorDB Converter.
+        /// </summary>
+        internal static string TITLE_EFWMOTORDBCONVERTER {
+            get {
+                return ResourceManager.GetString("TITLE_EFWMOTORDBCONVERTER", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Firmware Update.
+        /// </summary>
+        internal static string TITLE_FWUPDATE {
+            get {
+                return ResourceManager.GetString("TITLE_FWUPDATE", resourceCulture);
             }
         }
         
