@@ -160,7 +160,6 @@ namespace OptionEtherCAT
 
         private void UpdateCompleted()
         {
-            this.buttonBrowse.Enabled = this.buttonClose.Enabled = true;
             if (this.m_bUpdateResult)
             {
                 this.progressBarUpdate.Value = 100;
@@ -170,6 +169,7 @@ namespace OptionEtherCAT
             {
                 MessageBox.Show(Properties.Resources.MESSAGE_FWUPDATE_FAIL, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            this.buttonBrowse.Enabled = this.buttonClose.Enabled = true;
         }
 
         /// <summary>

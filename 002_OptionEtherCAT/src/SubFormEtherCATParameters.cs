@@ -281,7 +281,8 @@ namespace OptionEtherCAT
         }
 
         /// <summary>
-        /// 파라미터: 쓰기 가능하고 드라이브가 저장(Backup)하는 숫자 오브젝트 (서브 오브젝트 포함)
+        /// 파라미터: 쓰기 가능하고 드라이브가 저장(Backup)하는 숫자 오브젝트 (서브 오브젝트 포함).
+        /// 통신 영역(0x1000-0x1FFF: 저장/복원 명령, PDO 매핑과 할당)은 리본 명령과 PDO 화면의 몫이라 뺀다.
         /// </summary>
         private static List<EtherCATObjectBase> GetParameters(StorageEtherCATObjects storage)
         {
@@ -309,7 +310,7 @@ namespace OptionEtherCAT
 
         private static bool IsParameter(EtherCATObjectBase obj)
         {
-            return obj.IsEditable && obj.IsSaving
+            return obj.ID >= 0x2000 && obj.IsEditable && obj.IsSaving
                 && obj.DataType != OBJ_DATA_TYPE.TYPE_DEFAULT && obj.DataType != OBJ_DATA_TYPE.TYPE_VISIBLE_STRING;
         }
 
