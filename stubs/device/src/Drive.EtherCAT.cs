@@ -141,6 +141,7 @@ namespace DriveStandIn
             lastWarning = warnings.FirstOrDefault();
             AddEvent(TextPowerOn, 0, EventTime());
             AddEvent((ushort)(TextState | Init), 0, EventTime());
+            AddFirmwareArea();
 
             cycle = new Timer(state => Cycle(), null, CycleMilliseconds, CycleMilliseconds);
         }
