@@ -736,7 +736,8 @@ namespace OptionEtherCAT.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Line {0} of {1} names no parameter of this drive: {2}....
+        ///   Looks up a localized string similar to Line {0} of {1} names no parameter of this drive: {2}
+        ///Nothing was written..
         /// </summary>
         internal static string MESSAGE_ECATPARAM_IMPORT_UNKNOWN {
             get {
