@@ -192,7 +192,7 @@ namespace USBTools
                         }
                         else
                         {
-                            item.SubItems.AddRange(new string[] { "", "" });
+                            item.SubItems.AddRange(new string[] { "", "", "" });
                             item.SubItems[(int)ALARMHISTORYVIEW_COLUMNS.COL_INDEX].Text = index.ToString();
                             item.SubItems[(int)ALARMHISTORYVIEW_COLUMNS.COL_CODE].Text = errCode.ToString();
                             item.SubItems[(int)ALARMHISTORYVIEW_COLUMNS.COL_DETAIL].Text = errDetail;

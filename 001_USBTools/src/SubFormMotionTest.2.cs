@@ -842,8 +842,8 @@ namespace USBTools
 					// first). Entries past the node count are ignored.
 					if (axisStatu.No < flowLayoutPanel1.Controls.Count)
 					{
-						((UCIONode)flowLayoutPanel1.Controls[axisStatu.No]).Visibility = axisStatu.Visible;
 						((UCIONode)flowLayoutPanel1.Controls[axisStatu.No]).Caption = axisStatu.Name;
+						((UCIONode)flowLayoutPanel1.Controls[axisStatu.No]).Visibility = axisStatu.Visible;
 					}
 				}
 			}
