@@ -145,6 +145,11 @@ namespace Tests
         {
             if (!Form.IsDisposed)
             {
+                // Disconnect first and let the program see it: it closes its documents, whose closing
+                // turns off the shared manager's watch polling, which closing the window alone leaves
+                // on for the next test.
+                Click("barButtonItemDisconnect");
+                Until(() => !Field<bool>("m_IsConnectionEstablished"));
                 Form.Close();
                 Pump(50);
                 Form.Dispose();
