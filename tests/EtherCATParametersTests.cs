@@ -45,27 +45,10 @@ namespace Tests
             });
         }
 
-        /// <summary>
-        /// Answers the next open or save file dialog with this path. The dialog is first shown the
-        /// path's folder: Mono's dialog refuses any name while it shows a folder that does not exist,
-        /// which its last-folder setting (shared by every Mono program of the user) can name.
-        /// </summary>
+        /// <summary>Answers the next open or save file dialog with this path.</summary>
         public void File(string path)
         {
-            steps.Enqueue(() =>
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
-                if (form == null)
-                {
-                    return false;
-                }
-                object dialog = form.GetType().GetField("owner", Members).GetValue(form);
-                object view = typeof(FileDialog).GetField("mwfFileView", Members).GetValue(dialog);
-                view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Path.GetDirectoryName(path) });
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Members).GetValue(dialog)).Text = Path.GetFileName(path);
-                ((Button)typeof(FileDialog).GetField("openSaveButton", Members).GetValue(dialog)).PerformClick();
-                return true;
-            });
+            steps.Enqueue(() => MainWindow.AnswerFileDialog(path));
         }
 
         public void Dispose()

@@ -137,6 +137,27 @@ namespace Tests
             dialogActions.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => action((T)f)));
         }
 
+        /// <summary>
+        /// Answers the open file dialog (open or save) with this path, as a user fills it; false
+        /// while none is open. The dialog is first shown the path's folder: Mono's dialog refuses
+        /// any name while it shows a folder that does not exist, which its last-folder setting
+        /// (shared by every Mono program of the user) can name.
+        /// </summary>
+        public static bool AnswerFileDialog(string path)
+        {
+            Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
+            if (form == null)
+            {
+                return false;
+            }
+            object dialog = form.GetType().GetField("owner", Members).GetValue(form);
+            object view = typeof(FileDialog).GetField("mwfFileView", Members).GetValue(dialog);
+            view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, System.IO.Path.GetDirectoryName(path) });
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Members).GetValue(dialog)).Text = System.IO.Path.GetFileName(path);
+            ((Button)typeof(FileDialog).GetField("openSaveButton", Members).GetValue(dialog)).PerformClick();
+            return true;
+        }
+
         public static TField Field<TField>(object owner, string name)
         {
             return (TField)owner.GetType().GetField(name, Members).GetValue(owner);

@@ -205,14 +205,8 @@ namespace Tests
             File.WriteAllLines(file, new[] { "[M]", "VER", "MAD0 / motor id", "MDA7", "MAD4", "MDA2200", "SDP", "SMP" });
             using (var window = Open())
             {
-                Drive<Form>(dialog =>
-                {
-                    // The file dialog as a user fills it: the name typed, then Open.
-                    object owner = dialog.GetType().GetField("owner", Members).GetValue(dialog);
-                    Get<ComboBox>(owner, "fileNameComboBox").Text = file;
-                    Get<Button>(owner, "openSaveButton").PerformClick();
-                    return true;
-                }, "DialogForm");
+                // The file dialog as a user fills it: the name typed, then Open.
+                Drive<Form>(dialog => MainWindow.AnswerFileDialog(file), "DialogForm");
 
                 window.Click("barButtonItemMotorDBDownload");
 

@@ -87,22 +87,10 @@ namespace Tests
         /// <summary>Answers the program's open or save file dialog with the given file.</summary>
         public static void WithFileDialog(string file, Action action)
         {
-            // Mono shows a FileDialog in a form of its own whose owner is the dialog.
-            Type dialogForm = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
             bool answered = false;
             using (var timer = new Timer { Interval = 50 })
             {
-                timer.Tick += delegate
-                {
-                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => dialogForm.IsInstanceOfType(f) && f.Visible);
-                    if (form != null && !answered)
-                    {
-                        answered = true;
-                        var dialog = (FileDialog)dialogForm.GetField("owner", Members).GetValue(form);
-                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Members).GetValue(dialog)).Text = file;
-                        typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Members).Invoke(dialog, new object[] { null, EventArgs.Empty });
-                    }
-                };
+                timer.Tick += delegate { answered = answered || MainWindow.AnswerFileDialog(file); };
                 timer.Start();
                 action();
             }
