@@ -72,6 +72,22 @@ namespace Tests
         }
 
         [Fact]
+        public void CtrlWClosesTheActiveDocument()
+        {
+            using (var window = new MainWindow(device, MainWindow.With("ShowMotionTestFirst", true)))
+            {
+                window.Connect();
+                SubFormMotionTest motionTest = window.Document<SubFormMotionTest>();
+                Assert.NotNull(motionTest);
+
+                Assert.True((bool)window.Call("ProcessCmdKey", new Message(), Keys.Control | Keys.W));
+                window.Pump(100);
+                Assert.Null(window.Document<SubFormMotionTest>());
+                Assert.True(motionTest.IsDisposed);
+            }
+        }
+
+        [Fact]
         public void AboutShowsTheProgramNameAndVersion()
         {
             using (var window = new MainWindow(device))
