@@ -88,6 +88,23 @@ namespace Tests
         }
 
         [Fact]
+        public void LogLevelDebugBringsTheDriveDebugLogsTranslated()
+        {
+            using (var window = new MainWindow(device, MainWindow.With("ShowMotionTestFirst", false)))
+            {
+                window.Connect();
+                window.Field<BarEditItem>("barEditItemLogLevel").EditValue = "Debug";
+                window.Call("barEditItemLogLevel_EditValueChanged", null, System.EventArgs.Empty);
+                SubForms.Write("OBJ_COMMAND", StorageObjectsList.OBJ_COMMAND_CMD_TORQUE_ENABLE);
+                SubForms.Write("OBJ_MODE_OP", 6);
+                SubForms.Write("OBJ_COMMAND", StorageObjectsList.OBJ_COMMAND_CMD_HOMING);
+                Assert.True(window.Until(() => window.Field<RichTextBox>("richTextBoxOutput").Text.Contains("[HOME] Level:1 - \"HOMELEVL_START\"")));
+                SubForms.Write("OBJ_COMMAND", StorageObjectsList.OBJ_COMMAND_CMD_SLOWSTOP);
+                SubForms.Write("OBJ_COMMAND", StorageObjectsList.OBJ_COMMAND_CMD_TORQUE_DISABLE);
+            }
+        }
+
+        [Fact]
         public void AboutShowsTheProgramNameAndVersion()
         {
             using (var window = new MainWindow(device))
