@@ -83,7 +83,7 @@ namespace Tests
         {
             window.Click("barButtonItemECATParameter");
             document = window.Document<SubFormEtherCATParameters>();
-            ListView list = MainWindow.Field<ListView>(document, "listViewParameters");
+            ListView list = SubForms.Field<ListView>(document, "listViewParameters");
             Assert.True(window.Until(() => Row(list, ProfileVelocity) != null));
             return list;
         }
@@ -95,9 +95,9 @@ namespace Tests
 
         static void Write(SubFormEtherCATParameters document, string key, string value)
         {
-            Row(MainWindow.Field<ListView>(document, "listViewParameters"), key).Selected = true;
-            MainWindow.Field<TextBox>(document, "textBoxValue").Text = value;
-            MainWindow.Field<Button>(document, "buttonWrite").PerformClick();
+            Row(SubForms.Field<ListView>(document, "listViewParameters"), key).Selected = true;
+            SubForms.Field<TextBox>(document, "textBoxValue").Text = value;
+            SubForms.Field<Button>(document, "buttonWrite").PerformClick();
         }
 
         /// <summary>The value the drive holds, read with the EtherCAT read command.</summary>
@@ -191,7 +191,7 @@ namespace Tests
                 var rows = new List<string>();
                 driver.On<FormECATPDOMapping>(dialog =>
                 {
-                    rows.AddRange(MainWindow.Field<ListView>(dialog, "listViewPDO").Items.Cast<ListViewItem>()
+                    rows.AddRange(SubForms.Field<ListView>(dialog, "listViewPDO").Items.Cast<ListViewItem>()
                         .Select(i => string.Join(" | ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))));
                     dialog.Close();
                     return true;

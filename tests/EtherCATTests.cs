@@ -52,11 +52,6 @@ namespace Tests
             return window;
         }
 
-        static T Get<T>(object owner, string field)
-        {
-            return (T)owner.GetType().GetField(field, Members).GetValue(owner);
-        }
-
         static VCPComm_EtherCAT EtherCAT
         {
             get { return (VCPComm_EtherCAT)VCPComm_Manager.Instance.Network; }
@@ -122,12 +117,12 @@ namespace Tests
             {
                 window.Click("barButtonItemECATMonitor");
                 var monitor = window.Document<SubFormEtherCATMonitor>();
-                Assert.True(window.Until(() => Get<Label>(monitor, "labelStateMachineValue").Text == "Operational"));
-                Assert.True(window.Until(() => Get<Label>(monitor, "labelSync").Text == "DC Sync"));
-                Assert.Equal("1", Get<Label>(monitor, "labelModeOfOpValue").Text);
-                Assert.Equal("Profile Position", Get<ToolTip>(monitor, "toolTipECAT").GetToolTip(Get<Label>(monitor, "labelModeOfOpValue")));
-                Assert.Equal("Position Actual Value", Get<Label>(monitor, "labelReleateObject2").Text);
-                Func<string, string> word = name => Get<TextBox>(Get<UserControl>(monitor, name), "textBoxValue").Text;
+                Assert.True(window.Until(() => SubForms.Field<Label>(monitor, "labelStateMachineValue").Text == "Operational"));
+                Assert.True(window.Until(() => SubForms.Field<Label>(monitor, "labelSync").Text == "DC Sync"));
+                Assert.Equal("1", SubForms.Field<Label>(monitor, "labelModeOfOpValue").Text);
+                Assert.Equal("Profile Position", SubForms.Field<ToolTip>(monitor, "toolTipECAT").GetToolTip(SubForms.Field<Label>(monitor, "labelModeOfOpValue")));
+                Assert.Equal("Position Actual Value", SubForms.Field<Label>(monitor, "labelReleateObject2").Text);
+                Func<string, string> word = name => SubForms.Field<TextBox>(SubForms.Field<UserControl>(monitor, name), "textBoxValue").Text;
                 Assert.True(window.Until(() => word("uC16bitDataStatusWord") == "0x0631"));   // ready to switch on
 
                 // Servo on and a move: the words, the outputs and the actual position follow the axis.
@@ -136,20 +131,20 @@ namespace Tests
                 Assert.True(window.Until(() => word("uC16bitDataControlWord") == "0x000F" && word("uC16bitDataStatusWord") == "0x0637"));
                 Assert.True(window.Until(() => word("uC16bitDataDigitalOutputMini") == "0x00010000"));
                 Write(window, "OBJ_COMMAND", CmdAbsolute);
-                Assert.True(window.Until(() => Get<TextBox>(monitor, "textReleateObject2").Text != "0"));
+                Assert.True(window.Until(() => SubForms.Field<TextBox>(monitor, "textReleateObject2").Text != "0"));
 
                 // An emergency stop: the error code with its text.
                 Write(window, "OBJ_COMMAND", CmdQuickStop);
-                Assert.True(window.Until(() => Get<TextBox>(monitor, "textBoxErrorCode").Text == "0xFF0F"));
-                Assert.Contains("Emergency Stop", Get<ToolTip>(monitor, "toolTipECAT").GetToolTip(Get<TextBox>(monitor, "textBoxErrorCode")));
+                Assert.True(window.Until(() => SubForms.Field<TextBox>(monitor, "textBoxErrorCode").Text == "0xFF0F"));
+                Assert.Contains("Emergency Stop", SubForms.Field<ToolTip>(monitor, "toolTipECAT").GetToolTip(SubForms.Field<TextBox>(monitor, "textBoxErrorCode")));
                 Write(window, "OBJ_COMMAND", CmdStoAck);
                 Write(window, "OBJ_COMMAND", CmdAlarmReset);
-                Assert.True(window.Until(() => Get<TextBox>(monitor, "textBoxErrorCode").Text == "0"));
+                Assert.True(window.Until(() => SubForms.Field<TextBox>(monitor, "textBoxErrorCode").Text == "0"));
 
                 // Homing mode: its own objects.
                 Write(window, "OBJ_MODE_OP", 6);
-                Assert.True(window.Until(() => Get<Label>(monitor, "labelModeOfOpValue").Text == "6"));
-                Assert.Equal("Homing Method", Get<Label>(monitor, "labelReleateObject0").Text);
+                Assert.True(window.Until(() => SubForms.Field<Label>(monitor, "labelModeOfOpValue").Text == "6"));
+                Assert.Equal("Homing Method", SubForms.Field<Label>(monitor, "labelReleateObject0").Text);
                 Write(window, "OBJ_MODE_OP", 1);
                 Write(window, "OBJ_GOUTPUT", 0);
                 Write(window, "OBJ_COMMAND", CmdTorqueDisable);
@@ -162,7 +157,7 @@ namespace Tests
             using (var window = Connect())
             {
                 window.Click("barButtonItemECATObjectList");
-                var tree = Get<TreeList>(window.Document<SubFormEtherCATObjectList>(), "treeListEtherCATObjects");
+                var tree = SubForms.Field<TreeList>(window.Document<SubFormEtherCATObjectList>(), "treeListEtherCATObjects");
                 Assert.True(window.Until(() => tree.Nodes.Count > 0 && EtherCAT.ECATObjects.ValueLoaded));
                 window.Pump(100);
                 List<string> rows = Rows(tree);
@@ -197,7 +192,7 @@ namespace Tests
             using (var window = Connect(objectsFromDevice: false))
             {
                 window.Click("barButtonItemECATObjectList");
-                var tree = Get<TreeList>(window.Document<SubFormEtherCATObjectList>(), "treeListEtherCATObjects");
+                var tree = SubForms.Field<TreeList>(window.Document<SubFormEtherCATObjectList>(), "treeListEtherCATObjects");
                 Assert.True(window.Until(() => tree.Nodes.Count > 0 && EtherCAT.ECATObjects.ValueLoaded));
                 window.Pump(100);
                 Assert.False(StorageEtherCATObjects.LoadObjectInfofromDevice);
@@ -214,12 +209,12 @@ namespace Tests
             {
                 window.Click("barButtonItemECATNetworkStatus");
                 var status = window.Document<SubFormEtherCATNetworkStatus>();
-                Assert.True(window.Until(() => Get<TextBox>(status, "textBoxErrorCounter3").Text == "1"));
+                Assert.True(window.Until(() => SubForms.Field<TextBox>(status, "textBoxErrorCounter3").Text == "1"));
                 // Port 0 has the master's cable; port 1 is open, its loop closed.
                 Assert.Equal(new[] { true, false, true, false, true, false },
-                    new[] { "m_bPort0Link", "m_bPort0Loop", "m_bPort0Comm", "m_bPort1Link", "m_bPort1Loop", "m_bPort1Comm" }.Select(f => Get<bool>(status, f)));
+                    new[] { "m_bPort0Link", "m_bPort0Loop", "m_bPort0Comm", "m_bPort1Link", "m_bPort1Loop", "m_bPort1Comm" }.Select(f => SubForms.Field<bool>(status, f)));
                 Assert.Equal(new[] { "0", "0", "1", "1", "0", "0", "0", "0", "0", "0" },
-                    Enumerable.Range(0, 10).Select(i => Get<TextBox>(status, "textBoxErrorCounter" + i).Text));
+                    Enumerable.Range(0, 10).Select(i => SubForms.Field<TextBox>(status, "textBoxErrorCounter" + i).Text));
             }
         }
 
@@ -237,7 +232,7 @@ namespace Tests
                 Write(window, "OBJ_COMMAND", CmdAlarmReset);
 
                 window.Click("barButtonItemECATDiagHistory");
-                var list = Get<ListView>(window.Document<SubFormDiagnosisHistory>(), "listViewDiagnosis");
+                var list = SubForms.Field<ListView>(window.Document<SubFormDiagnosisHistory>(), "listViewDiagnosis");
                 Assert.True(window.Until(() => list.Items.Count > 0));
                 var rows = list.Items.Cast<ListViewItem>().ToList();
                 Assert.Equal("Error", rows[0].Text);
@@ -273,11 +268,11 @@ namespace Tests
                         return;
                     }
                     acting.Stop();
-                    Get<TextBox>(form, "textBoxSrcFilePath").Text = source;
-                    Get<ListBox>(form, "listBoxDeviceDesc").SelectedIndex = 1;
-                    Get<RadioButton>(form, "radioButtonFiletype0").Checked = true;
-                    output = Path.Combine(Get<TextBox>(form, "textBoxOutPath").Text, Get<TextBox>(form, "textBoxOutFilename").Text);
-                    Get<Button>(form, "buttonConvert").PerformClick();
+                    SubForms.Field<TextBox>(form, "textBoxSrcFilePath").Text = source;
+                    SubForms.Field<ListBox>(form, "listBoxDeviceDesc").SelectedIndex = 1;
+                    SubForms.Field<RadioButton>(form, "radioButtonFiletype0").Checked = true;
+                    output = Path.Combine(SubForms.Field<TextBox>(form, "textBoxOutPath").Text, SubForms.Field<TextBox>(form, "textBoxOutFilename").Text);
+                    SubForms.Field<Button>(form, "buttonConvert").PerformClick();
                     form.Close();
                 };
                 acting.Start();

@@ -72,13 +72,13 @@ namespace Tests
                 driver.On<FormFirmwareUpdate>(dialog =>
                 {
                     SelectFile(dialog, efw);
-                    MainWindow.Field<Button>(dialog, "buttonUpdate").PerformClick();
+                    SubForms.Field<Button>(dialog, "buttonUpdate").PerformClick();
                     return true;
                 });
                 driver.On<FormFirmwareUpdate>(dialog =>
                 {
-                    progress = Math.Max(progress, MainWindow.Field<ProgressBar>(dialog, "progressBarUpdate").Value);
-                    if (!MainWindow.Field<Button>(dialog, "buttonClose").Enabled)
+                    progress = Math.Max(progress, SubForms.Field<ProgressBar>(dialog, "progressBarUpdate").Value);
+                    if (!SubForms.Field<Button>(dialog, "buttonClose").Enabled)
                     {
                         return false;
                     }
@@ -113,7 +113,7 @@ namespace Tests
                 driver.On<FormFirmwareUpdate>(dialog =>
                 {
                     SelectFile(dialog, efw);
-                    updateEnabled = MainWindow.Field<Button>(dialog, "buttonUpdate").Enabled;
+                    updateEnabled = SubForms.Field<Button>(dialog, "buttonUpdate").Enabled;
                     dialog.Close();
                     return true;
                 });
@@ -136,9 +136,9 @@ namespace Tests
                 string output = null;
                 driver.On<FormEfwMotorDBConverter>(dialog =>
                 {
-                    MainWindow.Field<TextBox>(dialog, "textBoxSrcFilePath").Text = text;
-                    output = MainWindow.Field<TextBox>(dialog, "textBoxOutFilePath").Text;
-                    MainWindow.Field<Button>(dialog, "buttonConvert").PerformClick();
+                    SubForms.Field<TextBox>(dialog, "textBoxSrcFilePath").Text = text;
+                    output = SubForms.Field<TextBox>(dialog, "textBoxOutFilePath").Text;
+                    SubForms.Field<Button>(dialog, "buttonConvert").PerformClick();
                     dialog.Close();
                     return true;
                 });

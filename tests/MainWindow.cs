@@ -67,7 +67,7 @@ namespace Tests
 
         public T Field<T>(string name)
         {
-            return (T)typeof(FormMain).GetField(name, Members).GetValue(Form);
+            return SubForms.Field<T>(Form, name);
         }
 
         public object Call(string method, params object[] args)
@@ -156,11 +156,6 @@ namespace Tests
             ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Members).GetValue(dialog)).Text = System.IO.Path.GetFileName(path);
             ((Button)typeof(FileDialog).GetField("openSaveButton", Members).GetValue(dialog)).PerformClick();
             return true;
-        }
-
-        public static TField Field<TField>(object owner, string name)
-        {
-            return (TField)owner.GetType().GetField(name, Members).GetValue(owner);
         }
 
         void AnswerMessageBoxes(object sender, EventArgs e)

@@ -55,8 +55,8 @@ namespace Tests
                 {
                     window.OnDialog<FormOption>(dialog =>
                     {
-                        MainWindow.Field<CheckBox>(dialog, "checkBoxShowMotionTestFirst").Checked = false;
-                        MainWindow.Field<Button>(dialog, "buttonOK").PerformClick();
+                        SubForms.Field<CheckBox>(dialog, "checkBoxShowMotionTestFirst").Checked = false;
+                        SubForms.Field<Button>(dialog, "buttonOK").PerformClick();
                     });
                     window.Click("barButtonItemOption");
                     Assert.False((bool)Settings("Reload", "ShowMotionTestFirst"));
@@ -111,8 +111,8 @@ namespace Tests
             {
                 window.Click("barButtonItemAbout");
                 FormAbout about = Application.OpenForms.OfType<FormAbout>().Single();
-                Assert.Equal("KittyKit", MainWindow.Field<Label>(about, "labelName").Text);
-                Assert.StartsWith("Version 1.", MainWindow.Field<Label>(about, "labelVersion").Text);
+                Assert.Equal("KittyKit", SubForms.Field<Label>(about, "labelName").Text);
+                Assert.StartsWith("Version 1.", SubForms.Field<Label>(about, "labelVersion").Text);
                 about.Close();
             }
         }

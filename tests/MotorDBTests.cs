@@ -90,9 +90,9 @@ namespace Tests
                     }
                     else if (page is FormSubWizFinish)
                     {
-                        result = Get<Label>(page, "labelResult").Text;
+                        result = SubForms.Field<Label>(page, "labelResult").Text;
                     }
-                    Get<Button>(w, "buttonNext").PerformClick();
+                    SubForms.Field<Button>(w, "buttonNext").PerformClick();
                     return result != null;
                 });
 
@@ -130,12 +130,12 @@ namespace Tests
                     if (page is FormSubWizProgress)
                     {
                         // Cancelled once the run's move is under way.
-                        if (Get<ProgressBar>(page, "progressBarCalibration").Value == 0)
+                        if (SubForms.Field<ProgressBar>(page, "progressBarCalibration").Value == 0)
                         {
                             return false;
                         }
                         statusAtCancel = Status();
-                        Get<Button>(w, "buttonCancel").PerformClick();
+                        SubForms.Field<Button>(w, "buttonCancel").PerformClick();
                         return true;
                     }
                     if (page is FormSubWizParam)
@@ -146,7 +146,7 @@ namespace Tests
                     {
                         SetMotion(page, 100000);
                     }
-                    Get<Button>(w, "buttonNext").PerformClick();
+                    SubForms.Field<Button>(w, "buttonNext").PerformClick();
                     return false;
                 });
 
@@ -170,7 +170,7 @@ namespace Tests
             {
                 var table = window.Document<SubFormMotorDBTable>();
                 Assert.NotNull(table);
-                var tree = Get<TreeList>(table, "treeListMotorDB");
+                var tree = SubForms.Field<TreeList>(table, "treeListMotorDB");
                 Assert.True(window.Until(() => tree.Nodes.Count > 0), "the table was not filled");
                 TreeListNode node = tree.Nodes.First(n => ((MotorDBInfo)n.Tag).Address == AddrRatedCurrent);
                 int before = Read(AddrRatedCurrent);
@@ -180,14 +180,14 @@ namespace Tests
                 string shown = null;
                 Drive<FormEditor>(editor =>
                 {
-                    shown = Get<TextBox>(editor, "textBoxValue").Text;
-                    Get<TextBox>(editor, "textBoxValue").Text = after.ToString();
-                    Get<Button>(editor, "buttonOK").PerformClick();
+                    shown = SubForms.Field<TextBox>(editor, "textBoxValue").Text;
+                    SubForms.Field<TextBox>(editor, "textBoxValue").Text = after.ToString();
+                    SubForms.Field<Button>(editor, "buttonOK").PerformClick();
                     return true;
                 });
                 ListView list = tree.Controls.OfType<ListView>().Single();
                 list.Items.Cast<ListViewItem>().Single(i => i.Tag == node).Selected = true;
-                Get<ToolStripMenuItem>(table, "menuitemMotorDBEdit").PerformClick();
+                SubForms.Field<ToolStripMenuItem>(table, "menuitemMotorDBEdit").PerformClick();
                 Assert.Null(stepFailure);
 
                 Assert.Equal(before.ToString(), shown);
@@ -228,11 +228,11 @@ namespace Tests
                 string shown = null;
                 Drive<FormSERVO2EncRes>(dialog =>
                 {
-                    shown = Get<TextBox>(dialog, "textBoxEncRes").Text;
-                    Get<RadioButton>(dialog, "radioButtonMotorType1").Checked = true;
-                    Get<TextBox>(dialog, "textBoxPitchSize").Text = "10000";
-                    Get<TextBox>(dialog, "textBoxEncRes").Text = "800";
-                    Get<Button>(dialog, "buttonOK").PerformClick();
+                    shown = SubForms.Field<TextBox>(dialog, "textBoxEncRes").Text;
+                    SubForms.Field<RadioButton>(dialog, "radioButtonMotorType1").Checked = true;
+                    SubForms.Field<TextBox>(dialog, "textBoxPitchSize").Text = "10000";
+                    SubForms.Field<TextBox>(dialog, "textBoxEncRes").Text = "800";
+                    SubForms.Field<Button>(dialog, "buttonOK").PerformClick();
                     return true;
                 });
 
@@ -259,10 +259,10 @@ namespace Tests
                 int encRes = Read(AddrEncRes);
                 Drive<FormSERVO2EncRes>(dialog =>
                 {
-                    Get<RadioButton>(dialog, "radioButtonMotorType0").Checked = true;
-                    Get<TextBox>(dialog, "textBoxEncRes").Text = "0";
-                    Get<Button>(dialog, "buttonOK").PerformClick();
-                    Get<Button>(dialog, "buttonCancel").PerformClick();
+                    SubForms.Field<RadioButton>(dialog, "radioButtonMotorType0").Checked = true;
+                    SubForms.Field<TextBox>(dialog, "textBoxEncRes").Text = "0";
+                    SubForms.Field<Button>(dialog, "buttonOK").PerformClick();
+                    SubForms.Field<Button>(dialog, "buttonCancel").PerformClick();
                     return true;
                 });
 
@@ -354,34 +354,23 @@ namespace Tests
 
         static Form Page(FormCalibrationWizard wizard)
         {
-            return Get<Panel>(wizard, "panelPage").Controls.OfType<Form>().Single(f => f.Visible);
+            return SubForms.Field<Panel>(wizard, "panelPage").Controls.OfType<Form>().Single(f => f.Visible);
         }
 
         /// <summary>A linear axis of 10 mm pitch with a 1000 nm scale: 10000 cycles per turn.</summary>
         static void SetParam(Form page)
         {
-            Get<RadioButton>(page, "radioButtonMotorType1").Checked = true;
-            Get<TextBox>(page, "textBoxPitchSize").Text = "10000";
-            Get<TextBox>(page, "textBoxEncRes").Text = "1000";
+            SubForms.Field<RadioButton>(page, "radioButtonMotorType1").Checked = true;
+            SubForms.Field<TextBox>(page, "textBoxPitchSize").Text = "10000";
+            SubForms.Field<TextBox>(page, "textBoxEncRes").Text = "1000";
         }
 
         /// <summary>Marks where the axis stands and a second position the given distance on.</summary>
         static void SetMotion(Form page, int distance)
         {
-            Get<Button>(page, "buttonMarkLeftPos").PerformClick();
-            int left = int.Parse(Get<TextBox>(page, "textBoxLeftPos").Text);
-            Get<TextBox>(page, "textBoxRightPos").Text = (left + distance).ToString();
-        }
-
-        /// <summary>A field of the object, declared by its type or a base type.</summary>
-        static T Get<T>(object owner, string field)
-        {
-            Type type = owner.GetType();
-            while (type.GetField(field, Members) == null)
-            {
-                type = type.BaseType;
-            }
-            return (T)type.GetField(field, Members).GetValue(owner);
+            SubForms.Field<Button>(page, "buttonMarkLeftPos").PerformClick();
+            int left = int.Parse(SubForms.Field<TextBox>(page, "textBoxLeftPos").Text);
+            SubForms.Field<TextBox>(page, "textBoxRightPos").Text = (left + distance).ToString();
         }
 
         /// <summary>

@@ -16,9 +16,15 @@ namespace Tests
     {
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
+        /// <summary>A field of the object, declared by its type or a base type.</summary>
         public static T Field<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, Members).GetValue(owner);
+            Type type = owner.GetType();
+            while (type.GetField(name, Members) == null)
+            {
+                type = type.BaseType;
+            }
+            return (T)type.GetField(name, Members).GetValue(owner);
         }
 
         /// <summary>Runs a form's event handler as its control raises it.</summary>
