@@ -26,7 +26,6 @@ namespace Tests
         public DialogResult Answer = DialogResult.Yes;
 
         readonly System.Windows.Forms.Timer answering = new System.Windows.Forms.Timer { Interval = 50 };
-        readonly List<KeyValuePair<Type, Action<Form>>> dialogActions = new List<KeyValuePair<Type, Action<Form>>>();
 
         static MainWindow()
         {
@@ -131,12 +130,6 @@ namespace Tests
             } while (DateTime.Now < due);
         }
 
-        /// <summary>Acts once on the next open form of type T (a dialog the program shows modally).</summary>
-        public void OnDialog<T>(Action<T> action) where T : Form
-        {
-            dialogActions.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => action((T)f)));
-        }
-
         /// <summary>
         /// Answers the open file dialog (open or save) with this path, as a user fills it; false
         /// while none is open. The dialog is first shown the path's folder: Mono's dialog refuses
@@ -160,15 +153,6 @@ namespace Tests
 
         void AnswerMessageBoxes(object sender, EventArgs e)
         {
-            foreach (var pending in dialogActions.ToList())
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType() == pending.Key && f.Visible);
-                if (dialog != null)
-                {
-                    dialogActions.Remove(pending);
-                    pending.Value(dialog);
-                }
-            }
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
             {
                 Messages.Add((string)box.GetType().GetField("msgbox_text", Members).GetValue(box));

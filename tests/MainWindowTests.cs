@@ -53,12 +53,11 @@ namespace Tests
             {
                 try
                 {
-                    window.OnDialog<FormOption>(dialog =>
+                    SubForms.WhileOpen<FormOption>(dialog =>
                     {
                         SubForms.Field<CheckBox>(dialog, "checkBoxShowMotionTestFirst").Checked = false;
                         SubForms.Field<Button>(dialog, "buttonOK").PerformClick();
-                    });
-                    window.Click("barButtonItemOption");
+                    }, () => window.Click("barButtonItemOption"));
                     Assert.False((bool)Settings("Reload", "ShowMotionTestFirst"));
 
                     window.Connect();
