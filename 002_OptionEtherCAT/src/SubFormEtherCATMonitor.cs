@@ -218,6 +218,9 @@ namespace OptionEtherCAT
                 //=============================================================            
                 if (m_EtherCAT.bUpdateECATMonitorWatchList)
                 {
+                    // The state as this cycle starts. The status thread may change it during the
+                    // cycle, and the next cycle then draws that change.
+                    byte esm = m_EtherCAT.Status_ESM;
                     UpdateECATStateMachine(m_EtherCAT.MonitorStatus.AlStatus);
                     UpdateECATSynchronization(m_EtherCAT.Status_ESM, m_EtherCAT.Status_SyncType);
                     UpdateModeofOperation(m_EtherCAT.Status_ESM, m_EtherCAT.MonitorStatus.ModeofOp, m_EtherCAT.MonitorStatus.ModeofDp);
@@ -241,7 +244,7 @@ namespace OptionEtherCAT
                     // This must stay after every Update call above. UpdateECATSynchronization and
                     // UpdateRelativeObjects compare the new state against this field, so setting
                     // it earlier would make them miss the state change.
-                    ecat_state_machine_backup = m_EtherCAT.Status_ESM;
+                    ecat_state_machine_backup = esm;
                 }
             }
         }

@@ -510,11 +510,12 @@ namespace OptionEtherCAT
             {
                 // Only the low nibble of AL status is kept for the ESM state; it is compared
                 // against the ECM_* values.
-                Status_ESM = (byte)(MonitorStatus.AlStatus & 0x0F);
+                byte esm = (byte)(MonitorStatus.AlStatus & 0x0F);
                 // Re-reads object 0x1C32 sub 1 only on the step from INIT/PREOP up to SAFEOP or
                 // higher. Staying in SAFEOP/OP does not re-read it. Status_ESM_backup starts at 0,
-                // so the first poll that sees SAFEOP also triggers a read.
-                if (Status_ESM >= ECM_SAFEOP && Status_ESM_backup <= ECM_PREOP)
+                // so the first poll that sees SAFEOP also triggers a read. Status_ESM takes the new
+                // state only after that read, so the monitor never draws it without its sync type.
+                if (esm >= ECM_SAFEOP && Status_ESM_backup <= ECM_PREOP)
                 {
                     ushort access = 0;
                     byte[] temp;
@@ -525,6 +526,7 @@ namespace OptionEtherCAT
                         Status_SyncType = (byte)BitConverter.ToUInt16(temp, 0);
                     }
                 }
+                Status_ESM = esm;
                 Status_ESM_backup = Status_ESM;
                 // m_Mode_Dp_backup starts at SByte.MaxValue, so the first successful watch always
                 // calls UpdateModeOfOp. After that it is called only when the displayed mode
