@@ -100,8 +100,11 @@ namespace Tests
                 Assert.True(window.Field<BarItem>("barButtonItemECATMonitor").Enabled);
                 Assert.True(window.Field<BarItem>("barButtonItemECATDiagHistory").Enabled);
 
-                var info = window.Field<ListView>("listViewDeviceInfo").Items.Cast<ListViewItem>()
+                // The panel is filled when the loads that follow the connect complete.
+                Func<Dictionary<string, string>> read = () => window.Field<ListView>("listViewDeviceInfo").Items.Cast<ListViewItem>()
                     .Where(i => i.SubItems.Count > 1).GroupBy(i => i.Text).ToDictionary(g => g.Key, g => g.First().SubItems[1].Text);
+                Assert.True(window.Until(() => read().ContainsKey("Station alias")));
+                var info = read();
                 Assert.Equal("SERVO2 EtherCAT Drive", info["Model name"]);
                 Assert.Equal("0x00020001", info["Type"]);
                 Assert.Equal("2.10", info["Version"]);

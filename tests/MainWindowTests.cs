@@ -32,8 +32,8 @@ namespace Tests
                 Assert.Contains("Unknown network type.", window.Messages);
                 Assert.False(window.Field<BarItem>("barButtonItemConnect").Enabled);
                 Assert.True(window.Field<BarItem>("barButtonItemShowMotionTest").Enabled);
-                var info = window.Field<ListView>("listViewDeviceInfo").Items.Cast<ListViewItem>().ToList();
-                Assert.Contains(info, i => i.SubItems.Count > 1 && i.SubItems[1].Text == "SERVO2 USB Drive");
+                Assert.True(window.Until(() => window.Field<ListView>("listViewDeviceInfo").Items.Cast<ListViewItem>()
+                    .Any(i => i.SubItems.Count > 1 && i.SubItems[1].Text == "SERVO2 USB Drive")));
 
                 Assert.True(window.Until(() => window.Field<RichTextBox>("richTextBoxOutput").Text.Contains("Hello")));
                 window.Call("dockPanelOutputWindow_CustomButtonClick", null, new DevExpress.XtraBars.Docking2010.ButtonEventArgs(
