@@ -32,18 +32,47 @@ namespace DevExpress.XtraBars.Ribbon
         public DefaultBoolean PageCategoryShowAnimation { get; set; }
     }
 
-    public class RibbonPageGroup : Component
+    /// <summary>A page, group or category; a change to what it shows rebuilds the ribbon that last showed it.</summary>
+    public abstract class RibbonPart : Component
     {
         private string m_text;
         private bool m_visible = true;
+
+        public string Name { get; set; }
+
+        public string Text
+        {
+            get { return m_text; }
+            set { Update(ref m_text, value); }
+        }
+
+        public bool Visible
+        {
+            get { return m_visible; }
+            set { Update(ref m_visible, value); }
+        }
+
+        internal RibbonControl Owner { get; set; }
+
+        /// <summary>Sets a shown property; a change rebuilds the ribbon that shows this.</summary>
+        protected void Update<T>(ref T field, T value)
+        {
+            if (!Equals(field, value))
+            {
+                field = value;
+                Owner?.RequestRebuild();
+            }
+        }
+    }
+
+    public class RibbonPageGroup : RibbonPart
+    {
         private bool m_enabled = true;
 
         public RibbonPageGroup()
         {
             ItemLinks.Changed += delegate { Owner?.RequestRebuild(); };
         }
-
-        public string Name { get; set; }
 
         public string KeyTip { get; set; }
 
@@ -53,49 +82,19 @@ namespace DevExpress.XtraBars.Ribbon
 
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
 
-        public string Text
-        {
-            get { return m_text; }
-            set { Update(ref m_text, value); }
-        }
-
-        public bool Visible
-        {
-            get { return m_visible; }
-            set { Update(ref m_visible, value); }
-        }
-
         public bool Enabled
         {
             get { return m_enabled; }
             set { Update(ref m_enabled, value); }
         }
-
-        /// <summary>The ribbon that last showed this group; it is told about changes.</summary>
-        internal RibbonControl Owner { get; set; }
-
-        /// <summary>Sets a shown property; a change rebuilds the ribbon that shows this.</summary>
-        private void Update<T>(ref T field, T value)
-        {
-            if (!Equals(field, value))
-            {
-                field = value;
-                Owner?.RequestRebuild();
-            }
-        }
     }
 
-    public class RibbonPage : Component
+    public class RibbonPage : RibbonPart
     {
-        private string m_text;
-        private bool m_visible = true;
-
         public RibbonPage()
         {
             Groups.Changed += delegate { Owner?.RequestRebuild(); };
         }
-
-        public string Name { get; set; }
 
         public string KeyTip { get; set; }
 
@@ -103,71 +102,18 @@ namespace DevExpress.XtraBars.Ribbon
 
         public NotifyingCollection<RibbonPageGroup> Groups { get; } = new NotifyingCollection<RibbonPageGroup>();
 
-        public string Text
-        {
-            get { return m_text; }
-            set { Update(ref m_text, value); }
-        }
-
-        public bool Visible
-        {
-            get { return m_visible; }
-            set { Update(ref m_visible, value); }
-        }
-
-        internal RibbonControl Owner { get; set; }
-
         internal RibbonPageCategory Category { get; set; }
-
-        /// <summary>Sets a shown property; a change rebuilds the ribbon that shows this.</summary>
-        private void Update<T>(ref T field, T value)
-        {
-            if (!Equals(field, value))
-            {
-                field = value;
-                Owner?.RequestRebuild();
-            }
-        }
     }
 
     /// <summary>A set of context pages, shown as tabs only while the category is visible.</summary>
-    public class RibbonPageCategory : Component
+    public class RibbonPageCategory : RibbonPart
     {
-        private string m_text;
-        private bool m_visible = true;
-
         public RibbonPageCategory()
         {
             Pages.Changed += delegate { Owner?.RequestRebuild(); };
         }
 
-        public string Name { get; set; }
-
         public NotifyingCollection<RibbonPage> Pages { get; } = new NotifyingCollection<RibbonPage>();
-
-        public string Text
-        {
-            get { return m_text; }
-            set { Update(ref m_text, value); }
-        }
-
-        public bool Visible
-        {
-            get { return m_visible; }
-            set { Update(ref m_visible, value); }
-        }
-
-        internal RibbonControl Owner { get; set; }
-
-        /// <summary>Sets a shown property; a change rebuilds the ribbon that shows this.</summary>
-        private void Update<T>(ref T field, T value)
-        {
-            if (!Equals(field, value))
-            {
-                field = value;
-                Owner?.RequestRebuild();
-            }
-        }
     }
 
     /// <summary>The menu of the ribbon's "File" button.</summary>
