@@ -197,7 +197,7 @@ namespace USBTools
                         case 2:
                             for (int loop=0; loop < DisplayLineSize; loop+=2)
                             {
-                                if (index+loop < selectedMemory.Buffer.Count())
+                                if (index+loop+1 < selectedMemory.Buffer.Count())
                                 {                                       
                                     // BitConverter reads in the host byte order, little-endian on
                                     // the usual Windows targets. Bytes 01 02 therefore show as the
@@ -209,7 +209,7 @@ namespace USBTools
                         default:
                             for (int loop=0; loop < DisplayLineSize; loop+=4)
                             {
-                                if (index+loop < selectedMemory.Buffer.Count())
+                                if (index+loop+3 < selectedMemory.Buffer.Count())
                                 {                                       
                                     text+= string.Format(" {0:X8}", BitConverter.ToUInt32(selectedMemory.Buffer, (int)(index+loop)));
                                 }
