@@ -174,7 +174,7 @@ namespace USBTools
                         case 2: // ushort visual
                             for (int c = 0; c < lineSize; c+=2)
                             {
-                                if ((i + c) < memInfo.Buffer.Length)
+                                if ((i + c + 1) < memInfo.Buffer.Length)
                                 {
                                     line += String.Format(" {0:X4}", BitConverter.ToUInt16(memInfo.Buffer, (int)(i+c)));
                                 }
@@ -184,7 +184,7 @@ namespace USBTools
                         default: // uint visual
                             for (int c = 0; c < lineSize; c += 4)
                             {
-                                if ((i + c) < memInfo.Buffer.Length)
+                                if ((i + c + 3) < memInfo.Buffer.Length)
                                 {
                                     line += String.Format(" {0:X8}", BitConverter.ToUInt32(memInfo.Buffer, (int)(i+c)));
                                 }
