@@ -669,7 +669,7 @@ namespace USBTools
                 this.listViewWatch.BeginUpdate();
                 this.listViewWatch.Items.Clear();
 
-                for (byte index = 0; index < m_lstWatchObjItem.Count; ++index)
+                for (int index = 0; index < m_lstWatchObjItem.Count; ++index)
                 {
                     ListViewItem tmp_lvi = m_lstWatchObjItem[index];
                     ObjectInfo objinfo = (ObjectInfo)tmp_lvi.Tag;
