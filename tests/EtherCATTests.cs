@@ -154,6 +154,28 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Motion Test's controls are off while the master runs the drive (SAFEOP or OP, as the
+        /// open Monitor reads it), also when the bus gets there after Motion Test has opened.
+        /// </summary>
+        [Fact]
+        public void MotionTestIsOffWhileTheNetworkIsBusy()
+        {
+            using (var window = Connect())
+            {
+                Assert.True(EtherCAT.Comm.Command_ECAT_WriteECATRegister(0x0120, new byte[] { 1 }));
+                window.Click("barButtonItemECATMonitor");
+                Assert.True(window.Until(() => EtherCAT.bUpdateECATMonitorWatchList && EtherCAT.Status_ESM == 1));
+                window.Click("barButtonItemShowMotionTest");
+                Button move = SubForms.Field<Button>(window.Document<USBTools.SubFormMotionTest>(), "buttonABSMove");
+                Assert.True(window.Until(() => VCPComm_Manager.Instance.bUpdateMotionTestWatch));
+                Assert.True(move.Enabled);
+
+                Assert.True(EtherCAT.Comm.Command_ECAT_WriteECATRegister(0x0120, new byte[] { 8 }));
+                Assert.True(window.Until(() => !move.Enabled));
+            }
+        }
+
         [Fact]
         public void ObjectListShowsTheDriveDictionaryAndRereadsRows()
         {

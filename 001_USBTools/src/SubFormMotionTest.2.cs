@@ -47,10 +47,10 @@ namespace USBTools
 		private bool m_flagControlsEnabled = true;
 
 		/// <summary>
-		/// With its initial DateTime.MaxValue the busy check at the end of CyclicUpdateViewData
-		/// stays false. Once it fires, it re-arms itself one second ahead.
+		/// With its initial DateTime.MinValue the busy check at the end of CyclicUpdateViewData
+		/// runs on the first refresh. Once it fires, it re-arms itself one second ahead.
 		/// </summary>
-		private DateTime m_NetworkBusyCheckTimer = DateTime.MaxValue;
+		private DateTime m_NetworkBusyCheckTimer = DateTime.MinValue;
 
 		private Button[] m_btnInputs;
 
@@ -686,7 +686,7 @@ namespace USBTools
 			{
 				// The twenty status nodes and the servo picture are touched only when
 				// SetAxisStatusValue returns true.
-				if (m_AxisStatusMask.SetAxisStatusValue((uint)m_Manager.Objects.OBJ_STATUS.value, (uint)m_OBJ_HP_STATUS.value, (uint)m_OBJ_PP_STATUS.value))
+				if (m_AxisStatusMask.SetAxisStatusValue((uint)m_Manager.Objects.OBJ_STATUS.value, (m_OBJ_HP_STATUS != null) ? ((uint)m_OBJ_HP_STATUS.value) : 0u, (m_OBJ_PP_STATUS != null) ? ((uint)m_OBJ_PP_STATUS.value) : 0u))
 				{
 					ucioStatus00.Status = m_AxisStatusMask.ErrorAll;
 					ucioStatus01.Status = m_AxisStatusMask.HWPLimit;
@@ -1007,7 +1007,10 @@ namespace USBTools
 							break;
 						}
 					}
-					comboBoxOrgMethod.SelectedIndex = selectedIndex;
+					if (selectedIndex < comboBoxOrgMethod.Items.Count)
+					{
+						comboBoxOrgMethod.SelectedIndex = selectedIndex;
+					}
 				}
 				if (m_OBJ_HOME_DIR != null)
 				{
