@@ -736,7 +736,7 @@ namespace USBTools
             if (m_TargetDevice.IsConnected() && m_TargetDevice.bUpdateMotionTestWatch)
             {
                 // Motion Status & Servo On
-                if (m_AxisStatusMask.SetAxisStatusValue((uint)m_TargetDevice.Objects.OBJ_STATUS.value, (uint)m_OBJ_HP_STATUS.value, (uint)m_OBJ_PP_STATUS.value))
+                if (m_AxisStatusMask.SetAxisStatusValue((uint)m_TargetDevice.Objects.OBJ_STATUS.value, m_OBJ_HP_STATUS != null ? (uint)m_OBJ_HP_STATUS.value : 0u, m_OBJ_PP_STATUS != null ? (uint)m_OBJ_PP_STATUS.value : 0u))
                 {
                     ucioStatus00.Status = m_AxisStatusMask.ErrorAll;
                     ucioStatus01.Status = m_AxisStatusMask.HWPLimit;
@@ -1090,7 +1090,8 @@ namespace USBTools
                             break;
                         }
                     }
-                    comboBoxOrgMethod.SelectedIndex = index;
+                    if (index < comboBoxOrgMethod.Items.Count)
+                        comboBoxOrgMethod.SelectedIndex = index;
                 }
 
                 // homing direction
