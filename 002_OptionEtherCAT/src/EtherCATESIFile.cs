@@ -203,7 +203,7 @@ namespace OptionEtherCAT
                         }
                         else
                         {
-                            if (!byte.TryParse(nodeSubidx.InnerText, out uMaxSubindex)) break;
+                            if (nodeSubidx == null || !byte.TryParse(nodeSubidx.InnerText, out uMaxSubindex)) break;
                             var subInfo = new EtherCATSubObjectInfo(index, uMaxSubindex);
                             subInfo.UpdateObjectInfo(name, subType, subLength, subAccess);
                             objInfo.SubObjects.Add(subInfo);
