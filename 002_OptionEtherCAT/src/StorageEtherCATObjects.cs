@@ -241,9 +241,9 @@ namespace OptionEtherCAT
                     EtherCATObjectInfo object_info = m_ObjectInfoList[nObjectIndex];
                     if (object_info.HasSubObjects)
                     {
-                        // If MaxSubIndex is 255, the byte counter wraps to 0 after 255 and the
-                        // loop never ends.
-                        for (byte sub = 1; sub <= object_info.MaxSubIndex; sub++)
+                        // If MaxSubIndex is 255, the byte counter wraps to 0 after 255, which
+                        // also ends the loop.
+                        for (byte sub = 1; sub <= object_info.MaxSubIndex && sub != 0; sub++)
                         {
                             var sub_object_info = FindEtherCATObject(object_info.ID, sub) as EtherCATSubObjectInfo;
                             if (m_Comm.IsConnected == false)
