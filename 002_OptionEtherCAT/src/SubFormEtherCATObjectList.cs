@@ -46,14 +46,14 @@ namespace OptionEtherCAT
 
             this.treeListEtherCATObjects.BeginUpdate();
             this.treeListEtherCATObjects.Columns.Clear();
-            // Column names are the resource keywords, and the SetValue calls address cells by
+            // Column field names are the resource keywords, and the SetValue calls address cells by
             // those same keywords.
             this.treeListEtherCATObjects.Columns.AddRange(new TreeListColumn[]
             {
-                new TreeListColumn() { Name = Properties.Resources.KEYWORD_ECATOBJ_INDEX, Caption = Properties.Resources.KEYWORD_ECATOBJ_INDEX, VisibleIndex = (int)VIEW_COLUMNS.VIEWCOL_ID },
-                new TreeListColumn() { Name = Properties.Resources.KEYWORD_ECATOBJ_NAME, Caption = Properties.Resources.KEYWORD_ECATOBJ_NAME, VisibleIndex = (int)VIEW_COLUMNS.VIEWCOL_NAME },
-                new TreeListColumn() { Name = Properties.Resources.KEYWORD_ECATOBJ_VALUE, Caption = Properties.Resources.KEYWORD_ECATOBJ_VALUE, VisibleIndex = (int)VIEW_COLUMNS.VIEWCOL_VALUE },
-                new TreeListColumn() { Name = Properties.Resources.KEYWORD_ECATOBJ_HEXVALUE, Caption = Properties.Resources.KEYWORD_ECATOBJ_HEXVALUE, VisibleIndex = (int)VIEW_COLUMNS.VIEWCOL_HEXVALUE },
+                new TreeListColumn() { Name = Properties.Resources.KEYWORD_ECATOBJ_INDEX, FieldName = Properties.Resources.KEYWORD_ECATOBJ_INDEX, Caption = Properties.Resources.KEYWORD_ECATOBJ_INDEX, VisibleIndex = (int)VIEW_COLUMNS.VIEWCOL_ID },
+                new TreeListColumn() { Name = Properties.Resources.KEYWORD_ECATOBJ_NAME, FieldName = Properties.Resources.KEYWORD_ECATOBJ_NAME, Caption = Properties.Resources.KEYWORD_ECATOBJ_NAME, VisibleIndex = (int)VIEW_COLUMNS.VIEWCOL_NAME },
+                new TreeListColumn() { Name = Properties.Resources.KEYWORD_ECATOBJ_VALUE, FieldName = Properties.Resources.KEYWORD_ECATOBJ_VALUE, Caption = Properties.Resources.KEYWORD_ECATOBJ_VALUE, VisibleIndex = (int)VIEW_COLUMNS.VIEWCOL_VALUE },
+                new TreeListColumn() { Name = Properties.Resources.KEYWORD_ECATOBJ_HEXVALUE, FieldName = Properties.Resources.KEYWORD_ECATOBJ_HEXVALUE, Caption = Properties.Resources.KEYWORD_ECATOBJ_HEXVALUE, VisibleIndex = (int)VIEW_COLUMNS.VIEWCOL_HEXVALUE },
             });
             this.treeListEtherCATObjects.EndUpdate();
             this.treeListEtherCATObjects.OptionsBehavior.Editable = false;

@@ -47,30 +47,35 @@ namespace OptionMotorDBSERVO2
                 new TreeListColumn()
                 {
                     Name = Resources.KEYWORD_DBTABLE_ADDR,
+                    FieldName = Resources.KEYWORD_DBTABLE_ADDR,
                     Caption = Resources.KEYWORD_DBTABLE_ADDR,
                     VisibleIndex = (int)VIEW_COLUMNS.VIEWCOL_ADDR
                 },
                 new TreeListColumn()
                 {
                     Name = Resources.KEYWORD_DBTABLE_NAME,
+                    FieldName = Resources.KEYWORD_DBTABLE_NAME,
                     Caption = Resources.KEYWORD_DBTABLE_NAME,
                     VisibleIndex = (int)VIEW_COLUMNS.VIEWCOL_NAME
                 },
                 new TreeListColumn()
                 {
                     Name = Resources.KEYWORD_DBTABLE_UNIT,
+                    FieldName = Resources.KEYWORD_DBTABLE_UNIT,
                     Caption = Resources.KEYWORD_DBTABLE_UNIT,
                     VisibleIndex = (int)VIEW_COLUMNS.VIEWCOL_UNIT
                 },
                 new TreeListColumn()
                 {
                     Name = Resources.KEYWORD_DBTABLE_VALUE,
+                    FieldName = Resources.KEYWORD_DBTABLE_VALUE,
                     Caption = Resources.KEYWORD_DBTABLE_VALUE,
                     VisibleIndex = (int)VIEW_COLUMNS.VIEWCOL_VALUE
                 },
                 new TreeListColumn()
                 {
                     Name = Resources.KEYWORD_DBTABLE_COMMENT,
+                    FieldName = Resources.KEYWORD_DBTABLE_COMMENT,
                     Caption = Resources.KEYWORD_DBTABLE_COMMENT,
                     VisibleIndex = (int)VIEW_COLUMNS.VIEWCOL_COMMENT
                 }

@@ -191,7 +191,7 @@ namespace DevExpress.XtraTreeList
             RefreshView();
         }
 
-        /// <summary>Finds a column by Name (or Caption), by the column itself, or by position.</summary>
+        /// <summary>Finds a column by its field name, by the column itself, or by position.</summary>
         internal int FindColumnIndex(object columnID)
         {
             TreeListColumn column = columnID as TreeListColumn;
@@ -204,17 +204,10 @@ namespace DevExpress.XtraTreeList
                 int position = (int)columnID;
                 return position >= 0 && position < Columns.Count ? position : -1;
             }
-            string name = columnID as string;
+            string fieldName = columnID as string;
             for (int i = 0; i < Columns.Count; i++)
             {
-                if (Columns[i].Name == name)
-                {
-                    return i;
-                }
-            }
-            for (int i = 0; i < Columns.Count; i++)
-            {
-                if (Columns[i].Caption == name)
+                if (Columns[i].FieldName == fieldName)
                 {
                     return i;
                 }
@@ -335,6 +328,9 @@ namespace DevExpress.XtraTreeList.Columns
         public string Name { get; set; }
 
         public string Caption { get; set; }
+
+        /// <summary>The key that SetValue and GetValue find the column by when given a string.</summary>
+        public string FieldName { get; set; } = "";
 
         /// <summary>The shown position of the column; a negative value hides it.</summary>
         public int VisibleIndex { get; set; } = -1;
