@@ -163,6 +163,57 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A move speed of 0 passes the motion page but makes the run throw: the wizard still ends
+        /// on the Finish page with the failure, and the servo is off.
+        /// </summary>
+        [Fact]
+        public void CalibrationRunThatThrowsEndsInFailure()
+        {
+            using (var window = Open())
+            {
+                string result = null;
+                Drive<FormCalibrationWizard>(w =>
+                {
+                    Form page = Page(w);
+                    if (page is FormSubWizProgress)
+                    {
+                        return false;
+                    }
+                    if (page is FormSubWizParam)
+                    {
+                        SetParam(page);
+                    }
+                    else if (page is FormSubWizMotion)
+                    {
+                        SetMotion(page, 5000);
+                        SubForms.Field<TextBox>(page, "textBoxMoveSpeed").Text = "0";
+                    }
+                    else if (page is FormSubWizFinish)
+                    {
+                        result = SubForms.Field<Label>(page, "labelResult").Text;
+                    }
+                    SubForms.Field<Button>(w, "buttonNext").PerformClick();
+                    return result != null;
+                });
+
+                uint moveSpeed = CalibrationData.Instance.MoveSpeed;
+                try
+                {
+                    window.Click("barButtonItemEncCalibration");
+
+                    Assert.Null(stepFailure);
+                    Assert.Equal("Operation is cancelled while in progress. Do you confirm to finish?", result);
+                    Assert.Equal(0, Status() & StatusTorque);
+                }
+                finally
+                {
+                    // The next wizard starts with the speed this one was given.
+                    CalibrationData.Instance.MoveSpeed = moveSpeed;
+                }
+            }
+        }
+
         [Fact]
         public void MotorDBTableOpensAtConnectAndEditsARow()
         {

@@ -205,6 +205,21 @@ namespace OptionMotorDBSERVO2
                 return;
             }
 
+            // worker ended with an exception: stop and switch off, then report failure
+            if (e.Error != null)
+            {
+                m_Logger.Fatal("CALIB-CRT Calibration aborted: {0}", e.Error.Message);
+                byte commandResult;
+                m_Manager.Comm.Command_WriteObject(m_Manager.Objects.OBJ_COMMAND.ID, (int)USBCANCommand.Servo_Stop, out commandResult);
+                m_Manager.Comm.Command_WriteObject(m_Manager.Objects.OBJ_COMMAND.ID, (int)USBCANCommand.Servo_Off, out commandResult);
+                m_CalibrationData.Result = false;
+                if (NextPageRequested != null)
+                {
+                    NextPageRequested(this, new EventArgs());
+                }
+                return;
+            }
+
             // successful
             if ((bool)e.Result)
             {
@@ -664,8 +679,7 @@ namespace OptionMotorDBSERVO2
                 }
 
                 // This read's result is not checked. On failure objCurPosition keeps its last
-                // value (0 before the first successful read), and both the progress value and the
-                // end check use it.
+                // value (0 before the first successful read), and the progress value uses it.
                 m_Manager.Comm.Command_ReadObject(m_OBJ_CUR_POS.ID, ref objCurPosition);
 
                 if (m_Manager.Comm.Command_ReadObject(m_Manager.Objects.OBJ_STATUS.ID, ref objStatus))
@@ -700,6 +714,12 @@ namespace OptionMotorDBSERVO2
             }
 
             // check current position at end
+            if (!m_Manager.Comm.Command_ReadObject(m_OBJ_CUR_POS.ID, ref objCurPosition))
+            {
+                m_ResultMessage = Properties.Resources.MESSAGE_ENCCALIB_FAIL_COMMERR;
+                m_Logger.Fatal("CALIB-CRT Failed to read current position!");
+                return false;
+            }
             if (objCurPosition != m_CalibrationData.EndPosition)
             {
                 m_ResultMessage = Properties.Resources.MESSAGE_ENCCALIB_FAIL_POSITION;
