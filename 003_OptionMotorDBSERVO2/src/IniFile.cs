@@ -32,7 +32,10 @@ public class IniFile
         // Creates an empty file when none exists, so later writes have a target.
         if (false == File.Exists(filePath))
         {
-            CreateDirectory(path);
+            if (false == string.IsNullOrEmpty(path))
+            {
+                CreateDirectory(path);
+            }
             FileStream fs = File.Create(filePath);
             fs.Close();
         }
