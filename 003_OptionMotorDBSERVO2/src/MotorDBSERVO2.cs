@@ -218,10 +218,16 @@ namespace OptionMotorDBSERVO2
                 }
             }
 
-            // The results of these saves and of the read-back below are ignored, so this method
-            // returns OK even if they fail.
-            comm.CmdEx_MotorDBSaveDriveParam();
-            comm.CmdEx_MotorDBSaveMotorParam();
+            // The result of the read-back below is ignored, so this method returns OK even if it
+            // fails.
+            if (!comm.CmdEx_MotorDBSaveDriveParam())
+            {
+                return DOWNLOAD_RESULT.RESULT_CMDFAILED;
+            }
+            if (!comm.CmdEx_MotorDBSaveMotorParam())
+            {
+                return DOWNLOAD_RESULT.RESULT_CMDFAILED;
+            }
 
             int value;
             comm.CmdEx_MotorDBReadParam(ADDR_ENCRES, out value);
