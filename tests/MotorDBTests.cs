@@ -253,7 +253,7 @@ namespace Tests
         public void MotorDBDownloadWritesTheFileToTheDrive()
         {
             string file = Path.Combine(device.Workdir, "motor.dat");
-            File.WriteAllLines(file, new[] { "[M]", "VER", "MAD0 / motor id", "MDA7", "MAD4", "MDA2200", "SDP", "SMP" });
+            File.WriteAllLines(file, new[] { "[M]", "VER", "MAD0 / motor id", "MDA7", "MAD4", "MDA2200", "ERE1000", "SDP", "SMP" });
             using (var window = Open())
             {
                 // The file dialog as a user fills it: the name typed, then Open.
@@ -265,6 +265,8 @@ namespace Tests
                 Assert.Contains("Loading all data from the motor DB successful!", window.Messages);
                 Assert.Equal(7, Read(0));
                 Assert.Equal(2200, Read(AddrRatedCurrent));
+                // ERE's own value, 1000 nm per cycle on the 10 mm pitch: 10000 cycles per turn.
+                Assert.Equal(10000, Read(AddrEncRes));
             }
         }
 

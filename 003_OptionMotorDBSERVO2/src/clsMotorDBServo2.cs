@@ -230,7 +230,7 @@ namespace OptionMotorDBSERVO2
                     {
                         if (bIsArg)
                         {
-                            if (!comm.CmdEx_MotorDBEncoderResolution(lastParmVal))
+                            if (!comm.CmdEx_MotorDBEncoderResolution(lArg))
                                 return DOWNLOAD_RESULT.RESULT_CMDFAILED;
                         }
                         else
