@@ -412,7 +412,7 @@ namespace USB_VCP_V1
       XmlNode nodehwver = nodeIdentity.SelectSingleNode("HWVersion");
       
       //weight determine
-      if (string.IsNullOrEmpty(nodenetwork.InnerText)) {
+      if (nodenetwork == null || string.IsNullOrEmpty(nodenetwork.InnerText)) {
         weight += 1;
       }else {
         weight += nodenetwork.InnerText.Equals(network) ? 100 : -10000;
