@@ -209,6 +209,12 @@ namespace Tests
                 MemoryContentAnalyzer content = MemoryContentManager.Find(map.Maptype, map.Buffer);
                 Assert.NotNull(content);
                 Assert.Contains(content.Parameters, p => p.ID == Obj(records[mapType]).ID);
+                if (mapType == 1)
+                {
+                    // The valid page's count; the other page is erased, all one-bits.
+                    int page = BitConverter.ToUInt32(map.Buffer, 0) == 0 ? 0 : map.Buffer.Length / 2;
+                    Assert.Equal(BitConverter.ToUInt32(map.Buffer, page + 4).ToString(), content.Info["Page Transfer Count"]);
+                }
             }
         }
     }

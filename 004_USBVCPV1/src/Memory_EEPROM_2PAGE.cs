@@ -148,8 +148,8 @@ namespace USB_VCP_V1
                     m_listInfo.Add("2nd Page Status", "Page Invalid");
                     break;
             }
-            // Shows the larger of the two pages' counters.
-            m_listInfo.Add("Page Transfer Count", Math.Max(m_Page1TransferCnt, m_Page2TransferCnt).ToString());
+            // Shows the used page's counter.
+            m_listInfo.Add("Page Transfer Count", (usedPage == 0 ? m_Page1TransferCnt : m_Page2TransferCnt).ToString());
             return true;
         }
 
