@@ -324,8 +324,7 @@ namespace USB_VCP_V1
         private byte offset;       // Value, Bit 모두 사용
         private byte size;         // Value 는 size=0, Bit는 size=1
         /// <summary>
-        /// The mask is truncated to a byte on every step, so it can never exceed 0xFF. Fields wider
-        /// than 8 bits keep only their low 8 bits; for example, size 10 gives 0xFF rather than
+        /// The mask has the low size bits set, up to 32 bits; for example, size 10 gives
         /// 0x3FF.
         /// </summary>
         private UInt32 mask;       // offset이 0, size가 2일 경우 0x03 값을 가짐
@@ -347,7 +346,7 @@ namespace USB_VCP_V1
             // "4-3: name" with mask 0.
             this.name = string.Format("{0}-{1}: {2}", offset, offset + size - 1, (newname.Length > 0 ? newname : "- reserved -"));
             for (byte i = 0; i < size; i++)
-                this.mask = (byte)((mask << 1) | 1);
+                this.mask = (mask << 1) | 1;
         }
         // output
         public string Name { get { return name; } }
