@@ -94,7 +94,7 @@ namespace USB_VCP_V1
                 }
             }
 
-            return false;
+            return target != null;
         }
 
         public void Reset()
@@ -179,11 +179,12 @@ namespace USB_VCP_V1
         {
             BackgroundWorker worker = sender as BackgroundWorker;
             
-            if (SelectedMemory == null) { e.Result = false; return; }
+            MemoryMapInfo memory = SelectedMemory;
+            if (memory == null) { e.Result = false; return; }
 
-            byte loc = SelectedMemory.Location;
-            uint address = SelectedMemory.Address;
-            int leftlen = (int)SelectedMemory.Length;
+            byte loc = memory.Location;
+            uint address = memory.Address;
+            int leftlen = (int)memory.Length;
             int buffpos = 0;
             e.Result = false;
 
@@ -204,13 +205,13 @@ namespace USB_VCP_V1
                         //this happend when byte size (1,2,4) is not divisable with reqlen
                         //byte[] block.data can contain more data than reqlen(16,32,64). block.length should be suitable length to copy data from block.data
                         
-                        if ((buffpos + reqlen) > SelectedMemory.Buffer.Count())
+                        if ((buffpos + reqlen) > memory.Buffer.Count())
                         {
                             // The last copy is clipped to the end of the buffer. If the buffer is
                             // already full, the job fails.
-                            if (SelectedMemory.Buffer.Count() - buffpos > 0) //in the last chunk 
+                            if (memory.Buffer.Count() - buffpos > 0) //in the last chunk 
                             {
-                                reqlen = (uint)(SelectedMemory.Buffer.Count() - buffpos);
+                                reqlen = (uint)(memory.Buffer.Count() - buffpos);
                             }
                             else
                             {
@@ -219,7 +220,7 @@ namespace USB_VCP_V1
                             }
                         }
 
-                        Buffer.BlockCopy(block.data, 0, SelectedMemory.Buffer, buffpos, (int)reqlen); 
+                        Buffer.BlockCopy(block.data, 0, memory.Buffer, buffpos, (int)reqlen); 
                     }
                     else { e.Result = false; return; }
                 }
@@ -237,7 +238,7 @@ namespace USB_VCP_V1
                     {
                         // Example: for a 64-byte region, the report after the first 32 bytes is
                         // 100 * 33 / 64 = 51.
-                        worker.ReportProgress((int)(100 * (buffpos + 1) / (long)SelectedMemory.Length), "Loading Memory...");
+                        worker.ReportProgress((int)(100 * (buffpos + 1) / (long)memory.Length), "Loading Memory...");
                     }
 
                     // Cancellation is checked only between chunks, so the request in flight
@@ -251,7 +252,7 @@ namespace USB_VCP_V1
             }
             
             //SelectedMemory's completed to load
-            SelectedMemory.Loaded = true;
+            memory.Loaded = true;
 
             // Raised on the worker thread, so handlers that touch UI must marshal the call.
             if (Updated != null)
@@ -270,9 +271,10 @@ namespace USB_VCP_V1
         private void WorkDownloadMemory(object sender, DoWorkEventArgs e)
         {
             BackgroundWorker worker = sender as BackgroundWorker;
-            uint address = SelectedMemory.Address;
-            byte loc = SelectedMemory.Location;
-            uint leftlen = SelectedMemory.Length;
+            MemoryMapInfo memory = SelectedMemory;
+            uint address = memory.Address;
+            byte loc = memory.Location;
+            uint leftlen = memory.Length;
             
             if (m_sTargetFileName == null || m_sTargetFileName.Length <= 0)
             {
@@ -305,7 +307,13 @@ namespace USB_VCP_V1
                 buffpos += (int)reqlen;
                 size -= (int)reqlen;
                 
-                if (!m_Comm.IsConnected) { e.Result = false; return; }
+                if (!m_Comm.IsConnected)
+                {
+                    m_Comm.Command_Memory_WriteEnable(loc, address, leftlen, false);
+                    memory.Loaded = false;
+                    e.Result = false;
+                    return;
+                }
 
                 if (worker != null)
                 {
@@ -319,6 +327,8 @@ namespace USB_VCP_V1
 
                     if (worker.CancellationPending)
                     {
+                        m_Comm.Command_Memory_WriteEnable(loc, address, leftlen, false);
+                        memory.Loaded = false;
                         e.Cancel = true;
                         return;
                     }
@@ -328,7 +338,7 @@ namespace USB_VCP_V1
             m_Comm.Command_Memory_WriteEnable(loc, address, leftlen, false);
             // The cached buffer no longer matches the device. The next selection or reload reads
             // it back.
-            SelectedMemory.Loaded = false;
+            memory.Loaded = false;
 
             e.Result = true;
         }
@@ -366,6 +376,11 @@ namespace USB_VCP_V1
                     {
                         nSkipCount++;
                     }
+                }
+                else
+                {
+                    length = 0;
+                    nSkipCount++;
                 }
             } while (length > 0 || nSkipCount < 10);
 
