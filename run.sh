@@ -4,5 +4,5 @@
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 dotnet build "$here/USBTools.sln" -nologo -v quiet -clp:ErrorsOnly
-cd "$here/001_USBTools/bin/Debug/net48"
+cd "$here/USBTools/bin/Debug/net48"
 exec "$here/stubs/device/start.sh" "${1:-ECAT}" . -- mono USBTools.exe

@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The library's own code joining the drive stand-in as the program does (001 ConnectDevice),
+    /// The library's own code joining the drive stand-in as the program does (FormMain.ConnectDevice),
     /// then one job each. The manager is a singleton: every test connects and disconnects.
     /// </summary>
     [Collection(DeviceFixture.Collection)]

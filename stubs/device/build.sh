@@ -7,7 +7,7 @@ here=$(cd "$(dirname "$0")" && pwd)
 mkdir -p "$here/bin"
 
 exe="$here/bin/DriveStandIn.exe"
-if [ ! -f "$exe" ] || [ -n "$(find "$here/src" "$here/DriveStandIn.csproj" "$here/../../004_USBVCPV1/src" "$here/../../002_OptionEtherCAT/src" -newer "$exe" -print -quit)" ]; then
+if [ ! -f "$exe" ] || [ -n "$(find "$here/src" "$here/DriveStandIn.csproj" "$here/../../USB_VCP_V1/src" "$here/../../OptionEtherCAT/src" -newer "$exe" -print -quit)" ]; then
     echo "building the drive stand-in" >&2
     dotnet build "$here/DriveStandIn.csproj" -nologo -v quiet -clp:NoSummary >&2
 fi

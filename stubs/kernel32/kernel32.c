@@ -1,5 +1,5 @@
 /*
- * Stand-in for the three Windows kernel32 profile functions that IniFile (004) calls through
+ * Stand-in for the three Windows kernel32 profile functions that IniFile (USB_VCP_V1) calls through
  * DllImport("kernel32"): GetPrivateProfileString, GetPrivateProfileSection and
  * WritePrivateProfileString. Mono looks for libkernel32.so beside the program; this file is built
  * into it. It reads and writes plain INI files ([section], key=value, ';' comments), matching
