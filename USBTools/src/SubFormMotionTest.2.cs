@@ -1102,8 +1102,8 @@ namespace USBTools
 			}
 			// Time in ms becomes a rate: (speed - start speed) * 1000 / time. Example: speed
 			// 10000, start speed 1000, time 100 gives 90000.
-			result3 = (result2 - (uint)m_OBJ_START_SPD.value) * 1000 / result3;
-			result4 = (result2 - (uint)m_OBJ_START_SPD.value) * 1000 / result4;
+			result3 = (uint)Math.Max(0L, (long)result2 - m_OBJ_START_SPD.value) * 1000 / result3;
+			result4 = (uint)Math.Max(0L, (long)result2 - m_OBJ_START_SPD.value) * 1000 / result4;
 			// The rates are clamped to the object's min/max so the drive accepts them, e.g. 90000
 			// becomes the max when the max is lower.
 			if (result3 < m_OBJ_POS_ACCR.min)
@@ -1198,8 +1198,8 @@ namespace USBTools
 			}
 			// Computed in long and then float, so the multiply by 1000 does not wrap in 32 bits
 			// for large speeds.
-			result2 = (uint)(((long)result - (long)m_OBJ_START_SPD.value) * 1000f / (float)result2);
-			result3 = (uint)(((long)result - (long)m_OBJ_START_SPD.value) * 1000f / (float)result3);
+			result2 = (uint)(Math.Max(0L, (long)result - (long)m_OBJ_START_SPD.value) * 1000f / (float)result2);
+			result3 = (uint)(Math.Max(0L, (long)result - (long)m_OBJ_START_SPD.value) * 1000f / (float)result3);
 			if (result2 < m_OBJ_POS_ACCR.min)
 			{
 				result2 = (uint)m_OBJ_POS_ACCR.min;
@@ -1303,7 +1303,7 @@ namespace USBTools
 			}
 			// One time serves both accel and decel. Example: homing speed 5000, start speed 1000,
 			// time 100 gives 40000. No clamping is applied here.
-			result3 = (uint)((long)result2 - (long)m_OBJ_START_SPD.value) * 1000 / result3;
+			result3 = (uint)Math.Max(0L, (long)result2 - (long)m_OBJ_START_SPD.value) * 1000 / result3;
 			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_HOME_ACCR.ID, (int)result3, out errorCode))
 			{
 				textBoxDecelTime.Focus();
@@ -1398,8 +1398,8 @@ namespace USBTools
 				ShowWriteFailMessage(errorCode);
 				return false;
 			}
-			result3 = (uint)((long)result2 - (long)m_OBJ_START_SPD.value) * 1000 / result3;
-			result4 = (uint)((long)result2 - (long)m_OBJ_START_SPD.value) * 1000 / result4;
+			result3 = (uint)Math.Max(0L, (long)result2 - (long)m_OBJ_START_SPD.value) * 1000 / result3;
+			result4 = (uint)Math.Max(0L, (long)result2 - (long)m_OBJ_START_SPD.value) * 1000 / result4;
 			if (result3 < m_OBJ_POS_ACCR.min)
 			{
 				result3 = (uint)m_OBJ_POS_ACCR.min;

@@ -1209,8 +1209,8 @@ namespace USBTools
             }
 
             // accel & decel time
-            accel_time = (uint)(move_speed - m_OBJ_START_SPD.value) * 1000 / accel_time;
-            decel_time = (uint)(move_speed - m_OBJ_START_SPD.value) * 1000 / decel_time;
+            accel_time = (uint)Math.Max(0L, move_speed - m_OBJ_START_SPD.value) * 1000 / accel_time;
+            decel_time = (uint)Math.Max(0L, move_speed - m_OBJ_START_SPD.value) * 1000 / decel_time;
             // The computed rates are clamped to each object's min/max before writing. An extreme
             // time entry is sent at the nearest limit instead of being rejected.
             if (accel_time < m_OBJ_POS_ACCR.min)
@@ -1335,8 +1335,8 @@ namespace USBTools
             }
 
             // accel & decel time
-            accel_time = (uint)((move_speed - m_OBJ_START_SPD.value) * 1000f / accel_time);
-            decel_time = (uint)((move_speed - m_OBJ_START_SPD.value) * 1000f / decel_time);
+            accel_time = (uint)(Math.Max(0L, move_speed - m_OBJ_START_SPD.value) * 1000f / accel_time);
+            decel_time = (uint)(Math.Max(0L, move_speed - m_OBJ_START_SPD.value) * 1000f / decel_time);
             if (accel_time < m_OBJ_POS_ACCR.min)
                 accel_time = (uint)m_OBJ_POS_ACCR.min;
             else if (accel_time > m_OBJ_POS_ACCR.max)
@@ -1477,7 +1477,7 @@ namespace USBTools
             }
 
             // Homing Accel & Decel Time
-            org_accdec_time = (uint)(org_speed - m_OBJ_START_SPD.value) * 1000 / org_accdec_time;
+            org_accdec_time = (uint)Math.Max(0L, org_speed - m_OBJ_START_SPD.value) * 1000 / org_accdec_time;
             if (m_TargetDevice.Comm.Command_WriteObject(m_OBJ_HOME_ACCR.ID, (int)org_accdec_time, out error_code) == false)
             {
                 textBoxOrgAccDecTime.Focus();
@@ -1626,8 +1626,8 @@ namespace USBTools
             }
 
             // accel & decel time
-            accel_time = (uint)(move_speed - m_OBJ_START_SPD.value) * 1000 / accel_time;
-            decel_time = (uint)(move_speed - m_OBJ_START_SPD.value) * 1000 / decel_time;
+            accel_time = (uint)Math.Max(0L, move_speed - m_OBJ_START_SPD.value) * 1000 / accel_time;
+            decel_time = (uint)Math.Max(0L, move_speed - m_OBJ_START_SPD.value) * 1000 / decel_time;
             if (accel_time < m_OBJ_POS_ACCR.min)
                 accel_time = (uint)m_OBJ_POS_ACCR.min;
             else if (accel_time > m_OBJ_POS_ACCR.max)
