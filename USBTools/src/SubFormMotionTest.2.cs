@@ -634,25 +634,25 @@ namespace USBTools
 			{
 				return;
 			}
-			int num = -1;
+			int outputIndex = -1;
 			for (int i = 0; i < m_btnOutputs.Length; i++)
 			{
 				if (sender.Equals(m_btnOutputs[i]))
 				{
-					num = i;
+					outputIndex = i;
 					break;
 				}
 			}
-			if (num < 0 || num >= m_btnOutputs.Length)
+			if (outputIndex < 0 || outputIndex >= m_btnOutputs.Length)
 			{
 				return;
 			}
 			// Example: outputs 0b101 and the second button (index 1) clicked gives 0b111. Clicking
 			// it again gives 0b101.
-			uint num2 = m_Outputbackup;
-			num2 ^= (uint)(1 << num);
+			uint outputs = m_Outputbackup;
+			outputs ^= (uint)(1 << outputIndex);
 			byte errorCode;
-			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_GOUTPUT.ID, (int)num2, out errorCode))
+			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_GOUTPUT.ID, (int)outputs, out errorCode))
 			{
 				ShowWriteFailMessage(errorCode);
 			}
@@ -784,55 +784,55 @@ namespace USBTools
 			m_OBJ_HOME_DIR = m_Manager.Objects.FindObject("OBJ_HOME_DIR");
 			m_OBJ_GINPUT = m_Manager.Objects.FindObject("OBJ_GINPUT");
 			m_OBJ_GOUTPUT = m_Manager.Objects.FindObject("OBJ_GOUTPUT");
-			COMMENT_BIT cOMMENT_BIT = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Alarm") >= 0);
+			COMMENT_BIT bit = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Alarm") >= 0);
 			// A mask is 1 shifted by the bit offset of the matching comment, e.g. offset 5 gives
 			// 0x20.
-			m_AxisStatusMask.m_bitmaskErrorAll = (uint)(1 << (int)cOMMENT_BIT.Offset);
-			cOMMENT_BIT = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("H/W +Limit Sensor") >= 0);
-			m_AxisStatusMask.m_bitmaskHWPLimit = (uint)(1 << (int)cOMMENT_BIT.Offset);
-			cOMMENT_BIT = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("H/W -Limit Sensor") >= 0);
-			m_AxisStatusMask.m_bitmaskHWNLimit = (uint)(1 << (int)cOMMENT_BIT.Offset);
-			cOMMENT_BIT = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("S/W +Limit") >= 0);
-			m_AxisStatusMask.m_bitmaskSWPLimit = (uint)(1 << (int)cOMMENT_BIT.Offset);
-			cOMMENT_BIT = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("S/W -Limit") >= 0);
-			m_AxisStatusMask.m_bitmaskSWNLimit = (uint)(1 << (int)cOMMENT_BIT.Offset);
-			cOMMENT_BIT = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Origin Sensor") >= 0);
-			m_AxisStatusMask.m_bitmaskOrigin = (uint)(1 << (int)cOMMENT_BIT.Offset);
-			cOMMENT_BIT = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Z Pulse") >= 0);
-			m_AxisStatusMask.m_bitmaskZPulse = (uint)(1 << (int)cOMMENT_BIT.Offset);
-			cOMMENT_BIT = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Torque Enabled") >= 0);
-			m_AxisStatusMask.m_bitmaskServoOn = (uint)(1 << (int)cOMMENT_BIT.Offset);
-			cOMMENT_BIT = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("In-Position") >= 0);
-			m_AxisStatusMask.m_bitmaskInposition = (uint)(1 << (int)cOMMENT_BIT.Offset);
-			cOMMENT_BIT = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Motion Dir") >= 0);
-			m_AxisStatusMask.m_bitmaskMotionDir = (uint)(1 << (int)cOMMENT_BIT.Offset);
-			cOMMENT_BIT = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Motioning") >= 0);
-			m_AxisStatusMask.m_bitmaskMotioning = (uint)(1 << (int)cOMMENT_BIT.Offset);
-			cOMMENT_BIT = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Motion Accel") >= 0);
-			m_AxisStatusMask.m_bitmaskMotionAccel = (uint)(1 << (int)cOMMENT_BIT.Offset);
-			cOMMENT_BIT = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Motion Decel") >= 0);
-			m_AxisStatusMask.m_bitmaskMotionDecel = (uint)(1 << (int)cOMMENT_BIT.Offset);
-			cOMMENT_BIT = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Motion Const") >= 0);
-			m_AxisStatusMask.m_bitmaskMotionConst = (uint)(1 << (int)cOMMENT_BIT.Offset);
-			cOMMENT_BIT = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Safety Activated") >= 0);
-			m_AxisStatusMask.m_bitmaskSafetyActivated = (uint)(1 << (int)cOMMENT_BIT.Offset);
-			cOMMENT_BIT = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Ext. Ready") >= 0);
-			m_AxisStatusMask.m_bitmaskExtReady = (uint)(1 << (int)cOMMENT_BIT.Offset);
+			m_AxisStatusMask.m_bitmaskErrorAll = (uint)(1 << bit.Offset);
+			bit = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("H/W +Limit Sensor") >= 0);
+			m_AxisStatusMask.m_bitmaskHWPLimit = (uint)(1 << bit.Offset);
+			bit = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("H/W -Limit Sensor") >= 0);
+			m_AxisStatusMask.m_bitmaskHWNLimit = (uint)(1 << bit.Offset);
+			bit = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("S/W +Limit") >= 0);
+			m_AxisStatusMask.m_bitmaskSWPLimit = (uint)(1 << bit.Offset);
+			bit = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("S/W -Limit") >= 0);
+			m_AxisStatusMask.m_bitmaskSWNLimit = (uint)(1 << bit.Offset);
+			bit = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Origin Sensor") >= 0);
+			m_AxisStatusMask.m_bitmaskOrigin = (uint)(1 << bit.Offset);
+			bit = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Z Pulse") >= 0);
+			m_AxisStatusMask.m_bitmaskZPulse = (uint)(1 << bit.Offset);
+			bit = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Torque Enabled") >= 0);
+			m_AxisStatusMask.m_bitmaskServoOn = (uint)(1 << bit.Offset);
+			bit = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("In-Position") >= 0);
+			m_AxisStatusMask.m_bitmaskInposition = (uint)(1 << bit.Offset);
+			bit = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Motion Dir") >= 0);
+			m_AxisStatusMask.m_bitmaskMotionDir = (uint)(1 << bit.Offset);
+			bit = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Motioning") >= 0);
+			m_AxisStatusMask.m_bitmaskMotioning = (uint)(1 << bit.Offset);
+			bit = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Motion Accel") >= 0);
+			m_AxisStatusMask.m_bitmaskMotionAccel = (uint)(1 << bit.Offset);
+			bit = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Motion Decel") >= 0);
+			m_AxisStatusMask.m_bitmaskMotionDecel = (uint)(1 << bit.Offset);
+			bit = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Motion Const") >= 0);
+			m_AxisStatusMask.m_bitmaskMotionConst = (uint)(1 << bit.Offset);
+			bit = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Safety Activated") >= 0);
+			m_AxisStatusMask.m_bitmaskSafetyActivated = (uint)(1 << bit.Offset);
+			bit = m_Manager.Objects.OBJ_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Ext. Ready") >= 0);
+			m_AxisStatusMask.m_bitmaskExtReady = (uint)(1 << bit.Offset);
 			// Homing and push bits come from their own status objects, so their masks are built
 			// only when those objects exist.
 			if (m_OBJ_HP_STATUS != null)
 			{
-				cOMMENT_BIT = m_OBJ_HP_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Homing is in progress") >= 0);
-				m_AxisStatusMask.m_bitmaskOrgReturning = (uint)(1 << (int)cOMMENT_BIT.Offset);
-				cOMMENT_BIT = m_OBJ_HP_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Home was found") >= 0);
-				m_AxisStatusMask.m_bitmaskOrgRetOK = (uint)(1 << (int)cOMMENT_BIT.Offset);
+				bit = m_OBJ_HP_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Homing is in progress") >= 0);
+				m_AxisStatusMask.m_bitmaskOrgReturning = (uint)(1 << bit.Offset);
+				bit = m_OBJ_HP_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Home was found") >= 0);
+				m_AxisStatusMask.m_bitmaskOrgRetOK = (uint)(1 << bit.Offset);
 			}
 			if (m_OBJ_PP_STATUS != null)
 			{
-				cOMMENT_BIT = m_OBJ_PP_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Push Busy") >= 0);
-				m_AxisStatusMask.m_bitmaskPushBusy = (uint)(1 << (int)cOMMENT_BIT.Offset);
-				cOMMENT_BIT = m_OBJ_PP_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Detected") >= 0);
-				m_AxisStatusMask.m_bitmaskPushDetect = (uint)(1 << (int)cOMMENT_BIT.Offset);
+				bit = m_OBJ_PP_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Push Busy") >= 0);
+				m_AxisStatusMask.m_bitmaskPushBusy = (uint)(1 << bit.Offset);
+				bit = m_OBJ_PP_STATUS.BitsComment.Find((COMMENT_BIT c) => c.Name.IndexOf("Detected") >= 0);
+				m_AxisStatusMask.m_bitmaskPushDetect = (uint)(1 << bit.Offset);
 			}
 			if (m_Manager.ModelDesc != null)
 			{
@@ -851,15 +851,13 @@ namespace USBTools
 			// the old list. Entries flagged Option are left out.
 			flowLayoutPanelPosition.Controls.Clear();
 			m_PositionStatus.Clear();
-			int num = 0;
 			foreach (PositionStatus item in m_Manager.PositionStatusList)
 			{
 				if (!item.Option)
 				{
-					UCStatusNode uCStatusNode = new UCStatusNode(item, m_Manager.Objects.FindObject(item.Obj));
-					m_PositionStatus.Add(uCStatusNode);
-					flowLayoutPanelPosition.Controls.Add(uCStatusNode);
-					num++;
+					UCStatusNode statusNode = new UCStatusNode(item, m_Manager.Objects.FindObject(item.Obj));
+					m_PositionStatus.Add(statusNode);
+					flowLayoutPanelPosition.Controls.Add(statusNode);
 				}
 			}
 			// Default entry values. They are plain text, parsed only when a move is started.
@@ -880,12 +878,12 @@ namespace USBTools
 				{
 					comboBoxOrgMethod.BeginUpdate();
 					comboBoxOrgMethod.Items.Clear();
-					List<string> list = new List<string>();
-					foreach (HomingMethod lstHomingMethod in m_lstHomingMethods)
+					List<string> methodNames = new List<string>();
+					foreach (HomingMethod method in m_lstHomingMethods)
 					{
-						list.Add(lstHomingMethod.Name);
+						methodNames.Add(method.Name);
 					}
-					comboBoxOrgMethod.Items.AddRange(list.ToArray());
+					comboBoxOrgMethod.Items.AddRange(methodNames.ToArray());
 					comboBoxOrgMethod.EndUpdate();
 				}
 			}
@@ -896,12 +894,12 @@ namespace USBTools
 				// Items follow GetKeyList order. ApplyHomingObjects writes the selected item's
 				// index in this list.
 				List<int> keyList = m_OBJ_HOME_DIR.GetKeyList();
-				List<string> list2 = new List<string>();
-				foreach (int item2 in keyList)
+				List<string> directions = new List<string>();
+				foreach (int key in keyList)
 				{
-					list2.Add(m_OBJ_HOME_DIR.GetValueComment(item2));
+					directions.Add(m_OBJ_HOME_DIR.GetValueComment(key));
 				}
-				comboBoxOrgDir.Items.AddRange(list2.ToArray());
+				comboBoxOrgDir.Items.AddRange(directions.ToArray());
 				comboBoxOrgDir.EndUpdate();
 			}
 			else
@@ -1015,10 +1013,10 @@ namespace USBTools
 				if (m_OBJ_HOME_DIR != null)
 				{
 					string valueComment = m_OBJ_HOME_DIR.GetValueComment();
-					int num = comboBoxOrgDir.FindString(valueComment);
+					int directionIndex = comboBoxOrgDir.FindString(valueComment);
 					// Falls back to the first direction when the drive's value comment is not
 					// among the items.
-					comboBoxOrgDir.SelectedIndex = ((num >= 0) ? num : 0);
+					comboBoxOrgDir.SelectedIndex = ((directionIndex >= 0) ? directionIndex : 0);
 				}
 			}
 			EnableControls(m_Manager.Network == null || !m_Manager.Network.NetworkBusy);
@@ -1033,9 +1031,9 @@ namespace USBTools
 			if (m_flagControlsEnabled != bEnable)
 			{
 				m_flagControlsEnabled = bEnable;
-				foreach (Control lstControl in m_lstControls)
+				foreach (Control control in m_lstControls)
 				{
-					lstControl.Enabled = bEnable;
+					control.Enabled = bEnable;
 				}
 			}
 		}
@@ -1047,54 +1045,54 @@ namespace USBTools
 		/// </summary>
 		private bool ApplyPositionObjects(bool bDEC)
 		{
-			int result;
-			if (!int.TryParse(textBoxCmdPos.Text, out result))
+			int cmdPosition;
+			if (!int.TryParse(textBoxCmdPos.Text, out cmdPosition))
 			{
 				textBoxCmdPos.Focus();
 				return false;
 			}
-			uint result2;
-			if (!uint.TryParse(textBoxMoveSpd.Text, out result2))
+			uint moveSpeed;
+			if (!uint.TryParse(textBoxMoveSpd.Text, out moveSpeed))
 			{
 				textBoxMoveSpd.Focus();
 				return false;
 			}
-			if (result2 <= 0)
+			if (moveSpeed <= 0)
 			{
 				textBoxMoveSpd.Focus();
 				return false;
 			}
-			uint result3;
-			if (!uint.TryParse(textBoxAccelTime.Text, out result3) || result3 <= 0)
+			uint accelTime;
+			if (!uint.TryParse(textBoxAccelTime.Text, out accelTime) || accelTime <= 0)
 			{
 				textBoxAccelTime.Focus();
 				return false;
 			}
-			if (result3 <= 0)
+			if (accelTime <= 0)
 			{
 				textBoxAccelTime.Focus();
 				return false;
 			}
-			uint result4;
-			if (!uint.TryParse(textBoxDecelTime.Text, out result4) || result4 <= 0)
+			uint decelTime;
+			if (!uint.TryParse(textBoxDecelTime.Text, out decelTime) || decelTime <= 0)
 			{
 				textBoxDecelTime.Focus();
 				return false;
 			}
-			if (result4 <= 0)
+			if (decelTime <= 0)
 			{
 				textBoxDecelTime.Focus();
 				return false;
 			}
 			byte errorCode;
 			// bDEC negates the typed target, e.g. 10000 becomes -10000.
-			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_TARGET_POS.ID, bDEC ? (-result) : result, out errorCode))
+			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_TARGET_POS.ID, bDEC ? (-cmdPosition) : cmdPosition, out errorCode))
 			{
 				textBoxCmdPos.Focus();
 				ShowWriteFailMessage(errorCode);
 				return false;
 			}
-			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_MOVE_SPD.ID, (int)result2, out errorCode))
+			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_MOVE_SPD.ID, (int)moveSpeed, out errorCode))
 			{
 				textBoxMoveSpd.Focus();
 				ShowWriteFailMessage(errorCode);
@@ -1102,33 +1100,33 @@ namespace USBTools
 			}
 			// Time in ms becomes a rate: (speed - start speed) * 1000 / time. Example: speed
 			// 10000, start speed 1000, time 100 gives 90000.
-			result3 = (uint)Math.Max(0L, (long)result2 - m_OBJ_START_SPD.value) * 1000 / result3;
-			result4 = (uint)Math.Max(0L, (long)result2 - m_OBJ_START_SPD.value) * 1000 / result4;
+			accelTime = (uint)Math.Max(0L, (long)moveSpeed - m_OBJ_START_SPD.value) * 1000 / accelTime;
+			decelTime = (uint)Math.Max(0L, (long)moveSpeed - m_OBJ_START_SPD.value) * 1000 / decelTime;
 			// The rates are clamped to the object's min/max so the drive accepts them, e.g. 90000
 			// becomes the max when the max is lower.
-			if (result3 < m_OBJ_POS_ACCR.min)
+			if (accelTime < m_OBJ_POS_ACCR.min)
 			{
-				result3 = (uint)m_OBJ_POS_ACCR.min;
+				accelTime = (uint)m_OBJ_POS_ACCR.min;
 			}
-			else if (result3 > m_OBJ_POS_ACCR.max)
+			else if (accelTime > m_OBJ_POS_ACCR.max)
 			{
-				result3 = (uint)m_OBJ_POS_ACCR.max;
+				accelTime = (uint)m_OBJ_POS_ACCR.max;
 			}
-			if (result4 < m_OBJ_POS_DECR.min)
+			if (decelTime < m_OBJ_POS_DECR.min)
 			{
-				result4 = (uint)m_OBJ_POS_DECR.min;
+				decelTime = (uint)m_OBJ_POS_DECR.min;
 			}
-			else if (result4 > m_OBJ_POS_DECR.max)
+			else if (decelTime > m_OBJ_POS_DECR.max)
 			{
-				result4 = (uint)m_OBJ_POS_DECR.max;
+				decelTime = (uint)m_OBJ_POS_DECR.max;
 			}
-			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_POS_ACCR.ID, (int)result3, out errorCode))
+			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_POS_ACCR.ID, (int)accelTime, out errorCode))
 			{
 				textBoxAccelTime.Focus();
 				ShowWriteFailMessage(errorCode);
 				return false;
 			}
-			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_POS_DECR.ID, (int)result4, out errorCode))
+			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_POS_DECR.ID, (int)decelTime, out errorCode))
 			{
 				textBoxDecelTime.Focus();
 				ShowWriteFailMessage(errorCode);
@@ -1150,35 +1148,35 @@ namespace USBTools
 		/// </summary>
 		private bool ApplyJogObjects(bool bDEC)
 		{
-			uint result;
-			if (!uint.TryParse(textBoxMoveSpd.Text, out result))
+			uint moveSpeed;
+			if (!uint.TryParse(textBoxMoveSpd.Text, out moveSpeed))
 			{
 				textBoxMoveSpd.Focus();
 				return false;
 			}
-			if (result <= 0)
+			if (moveSpeed <= 0)
 			{
 				textBoxMoveSpd.Focus();
 				return false;
 			}
-			uint result2;
-			if (!uint.TryParse(textBoxAccelTime.Text, out result2))
+			uint accelTime;
+			if (!uint.TryParse(textBoxAccelTime.Text, out accelTime))
 			{
 				textBoxAccelTime.Focus();
 				return false;
 			}
-			if (result2 <= 0)
+			if (accelTime <= 0)
 			{
 				textBoxAccelTime.Focus();
 				return false;
 			}
-			uint result3;
-			if (!uint.TryParse(textBoxDecelTime.Text, out result3))
+			uint decelTime;
+			if (!uint.TryParse(textBoxDecelTime.Text, out decelTime))
 			{
 				textBoxDecelTime.Focus();
 				return false;
 			}
-			if (result3 <= 0)
+			if (decelTime <= 0)
 			{
 				textBoxDecelTime.Focus();
 				return false;
@@ -1190,7 +1188,7 @@ namespace USBTools
 				ShowWriteFailMessage(errorCode);
 				return false;
 			}
-			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_MOVE_SPD.ID, (int)result, out errorCode))
+			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_MOVE_SPD.ID, (int)moveSpeed, out errorCode))
 			{
 				textBoxMoveSpd.Focus();
 				ShowWriteFailMessage(errorCode);
@@ -1198,31 +1196,31 @@ namespace USBTools
 			}
 			// Computed in long and then float, so the multiply by 1000 does not wrap in 32 bits
 			// for large speeds.
-			result2 = (uint)(Math.Max(0L, (long)result - (long)m_OBJ_START_SPD.value) * 1000f / (float)result2);
-			result3 = (uint)(Math.Max(0L, (long)result - (long)m_OBJ_START_SPD.value) * 1000f / (float)result3);
-			if (result2 < m_OBJ_POS_ACCR.min)
+			accelTime = (uint)(Math.Max(0L, (long)moveSpeed - (long)m_OBJ_START_SPD.value) * 1000f / (float)accelTime);
+			decelTime = (uint)(Math.Max(0L, (long)moveSpeed - (long)m_OBJ_START_SPD.value) * 1000f / (float)decelTime);
+			if (accelTime < m_OBJ_POS_ACCR.min)
 			{
-				result2 = (uint)m_OBJ_POS_ACCR.min;
+				accelTime = (uint)m_OBJ_POS_ACCR.min;
 			}
-			else if (result2 > m_OBJ_POS_ACCR.max)
+			else if (accelTime > m_OBJ_POS_ACCR.max)
 			{
-				result2 = (uint)m_OBJ_POS_ACCR.max;
+				accelTime = (uint)m_OBJ_POS_ACCR.max;
 			}
-			if (result3 < m_OBJ_POS_DECR.min)
+			if (decelTime < m_OBJ_POS_DECR.min)
 			{
-				result3 = (uint)m_OBJ_POS_DECR.min;
+				decelTime = (uint)m_OBJ_POS_DECR.min;
 			}
-			else if (result3 > m_OBJ_POS_DECR.max)
+			else if (decelTime > m_OBJ_POS_DECR.max)
 			{
-				result3 = (uint)m_OBJ_POS_DECR.max;
+				decelTime = (uint)m_OBJ_POS_DECR.max;
 			}
-			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_POS_ACCR.ID, (int)result2, out errorCode))
+			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_POS_ACCR.ID, (int)accelTime, out errorCode))
 			{
 				textBoxAccelTime.Focus();
 				ShowWriteFailMessage(errorCode);
 				return false;
 			}
-			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_POS_DECR.ID, (int)result3, out errorCode))
+			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_POS_DECR.ID, (int)decelTime, out errorCode))
 			{
 				textBoxDecelTime.Focus();
 				ShowWriteFailMessage(errorCode);
@@ -1246,42 +1244,42 @@ namespace USBTools
 			{
 				return false;
 			}
-			uint result;
-			if (!uint.TryParse(textBoxOrgSearchSpd.Text, out result))
+			uint orgSearchSpeed;
+			if (!uint.TryParse(textBoxOrgSearchSpd.Text, out orgSearchSpeed))
 			{
 				textBoxOrgSearchSpd.Focus();
 				return false;
 			}
-			uint result2;
-			if (!uint.TryParse(textBoxOrgSpeed.Text, out result2))
+			uint orgSpeed;
+			if (!uint.TryParse(textBoxOrgSpeed.Text, out orgSpeed))
 			{
 				textBoxOrgSpeed.Focus();
 				return false;
 			}
-			if (result2 <= 0)
+			if (orgSpeed <= 0)
 			{
 				textBoxOrgSpeed.Focus();
 				return false;
 			}
-			uint result3;
-			if (!uint.TryParse(textBoxOrgAccDecTime.Text, out result3))
+			uint orgAccDecTime;
+			if (!uint.TryParse(textBoxOrgAccDecTime.Text, out orgAccDecTime))
 			{
 				textBoxOrgAccDecTime.Focus();
 				return false;
 			}
-			if (result3 <= 0)
+			if (orgAccDecTime <= 0)
 			{
 				textBoxOrgAccDecTime.Focus();
 				return false;
 			}
-			int num = comboBoxOrgMethod.SelectedIndex;
-			if (num < 0 || num >= m_lstHomingMethods.Count)
+			int homingMethod = comboBoxOrgMethod.SelectedIndex;
+			if (homingMethod < 0 || homingMethod >= m_lstHomingMethods.Count)
 			{
 				comboBoxOrgMethod.Focus();
 				return false;
 			}
 			// The model's method number replaces the combo index from here on.
-			num = m_lstHomingMethods[num].No;
+			homingMethod = m_lstHomingMethods[homingMethod].No;
 			int selectedIndex = comboBoxOrgDir.SelectedIndex;
 			if (selectedIndex < 0 || selectedIndex >= comboBoxOrgDir.Items.Count)
 			{
@@ -1289,13 +1287,13 @@ namespace USBTools
 				return false;
 			}
 			byte errorCode;
-			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_HOME_SEARCH.ID, (int)result, out errorCode))
+			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_HOME_SEARCH.ID, (int)orgSearchSpeed, out errorCode))
 			{
 				textBoxDecelTime.Focus();
 				ShowWriteFailMessage(errorCode);
 				return false;
 			}
-			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_HOME_MOVE.ID, (int)result2, out errorCode))
+			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_HOME_MOVE.ID, (int)orgSpeed, out errorCode))
 			{
 				textBoxDecelTime.Focus();
 				ShowWriteFailMessage(errorCode);
@@ -1303,14 +1301,14 @@ namespace USBTools
 			}
 			// One time serves both accel and decel. Example: homing speed 5000, start speed 1000,
 			// time 100 gives 40000. No clamping is applied here.
-			result3 = (uint)Math.Max(0L, (long)result2 - (long)m_OBJ_START_SPD.value) * 1000 / result3;
-			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_HOME_ACCR.ID, (int)result3, out errorCode))
+			orgAccDecTime = (uint)Math.Max(0L, (long)orgSpeed - (long)m_OBJ_START_SPD.value) * 1000 / orgAccDecTime;
+			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_HOME_ACCR.ID, (int)orgAccDecTime, out errorCode))
 			{
 				textBoxDecelTime.Focus();
 				ShowWriteFailMessage(errorCode);
 				return false;
 			}
-			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_HOME_METHOD.ID, num, out errorCode))
+			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_HOME_METHOD.ID, homingMethod, out errorCode))
 			{
 				comboBoxOrgMethod.Focus();
 				ShowWriteFailMessage(errorCode);
@@ -1341,88 +1339,88 @@ namespace USBTools
 			{
 				return false;
 			}
-			int result;
-			if (!int.TryParse(textBoxPushPos.Text, out result))
+			int pushPosition;
+			if (!int.TryParse(textBoxPushPos.Text, out pushPosition))
 			{
 				textBoxPushPos.Focus();
 				return false;
 			}
-			uint result2;
-			if (!uint.TryParse(textBoxPushSpd.Text, out result2))
+			uint pushSpeed;
+			if (!uint.TryParse(textBoxPushSpd.Text, out pushSpeed))
 			{
 				textBoxPushSpd.Focus();
 				return false;
 			}
-			if (result2 <= 0)
+			if (pushSpeed <= 0)
 			{
 				textBoxPushSpd.Focus();
 				return false;
 			}
-			uint result3;
-			if (!uint.TryParse(textBoxPushAccel.Text, out result3) || result3 <= 0)
+			uint pushAccel;
+			if (!uint.TryParse(textBoxPushAccel.Text, out pushAccel) || pushAccel <= 0)
 			{
 				textBoxPushAccel.Focus();
 				return false;
 			}
-			uint result4;
-			if (!uint.TryParse(textBoxPushDecel.Text, out result4) || result4 <= 0)
+			uint pushDecel;
+			if (!uint.TryParse(textBoxPushDecel.Text, out pushDecel) || pushDecel <= 0)
 			{
 				textBoxPushDecel.Focus();
 				return false;
 			}
-			byte result5;
+			byte pushRatio;
 			// Ratio must be 1..100. Text over 255 already fails byte parsing.
-			if (!byte.TryParse(textBoxPushRatio.Text, out result5) || result5 <= 0 || result5 > 100)
+			if (!byte.TryParse(textBoxPushRatio.Text, out pushRatio) || pushRatio <= 0 || pushRatio > 100)
 			{
 				textBoxPushRatio.Focus();
 				return false;
 			}
-			uint result6;
+			uint pullback;
 			// Pullback must stay below int.MaxValue so the later cast to int stays positive.
-			if (!uint.TryParse(textBoxPullback.Text, out result6) || result6 >= 2147483647)
+			if (!uint.TryParse(textBoxPullback.Text, out pullback) || pullback >= int.MaxValue)
 			{
 				textBoxPullback.Focus();
 				return false;
 			}
 			// Unlike ApplyPositionObjects, the push target is never negated.
 			byte errorCode;
-			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_TARGET_POS.ID, result, out errorCode))
+			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_TARGET_POS.ID, pushPosition, out errorCode))
 			{
 				textBoxCmdPos.Focus();
 				ShowWriteFailMessage(errorCode);
 				return false;
 			}
-			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_MOVE_SPD.ID, (int)result2, out errorCode))
+			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_MOVE_SPD.ID, (int)pushSpeed, out errorCode))
 			{
 				textBoxPushSpd.Focus();
 				ShowWriteFailMessage(errorCode);
 				return false;
 			}
-			result3 = (uint)Math.Max(0L, (long)result2 - (long)m_OBJ_START_SPD.value) * 1000 / result3;
-			result4 = (uint)Math.Max(0L, (long)result2 - (long)m_OBJ_START_SPD.value) * 1000 / result4;
-			if (result3 < m_OBJ_POS_ACCR.min)
+			pushAccel = (uint)Math.Max(0L, (long)pushSpeed - (long)m_OBJ_START_SPD.value) * 1000 / pushAccel;
+			pushDecel = (uint)Math.Max(0L, (long)pushSpeed - (long)m_OBJ_START_SPD.value) * 1000 / pushDecel;
+			if (pushAccel < m_OBJ_POS_ACCR.min)
 			{
-				result3 = (uint)m_OBJ_POS_ACCR.min;
+				pushAccel = (uint)m_OBJ_POS_ACCR.min;
 			}
-			else if (result3 > m_OBJ_POS_ACCR.max)
+			else if (pushAccel > m_OBJ_POS_ACCR.max)
 			{
-				result3 = (uint)m_OBJ_POS_ACCR.max;
+				pushAccel = (uint)m_OBJ_POS_ACCR.max;
 			}
-			if (result4 < m_OBJ_POS_DECR.min)
+			if (pushDecel < m_OBJ_POS_DECR.min)
 			{
-				result4 = (uint)m_OBJ_POS_DECR.min;
+				pushDecel = (uint)m_OBJ_POS_DECR.min;
 			}
-			else if (result4 > m_OBJ_POS_DECR.max)
+			else if (pushDecel > m_OBJ_POS_DECR.max)
 			{
-				result4 = (uint)m_OBJ_POS_DECR.max;
+				pushDecel = (uint)m_OBJ_POS_DECR.max;
 			}
-			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_POS_ACCR.ID, (int)result3, out errorCode))
+			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_POS_ACCR.ID, (int)pushAccel, out errorCode))
 			{
 				textBoxPushAccel.Focus();
 				ShowWriteFailMessage(errorCode);
 				return false;
 			}
-			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_POS_DECR.ID, (int)result4, out errorCode))
+			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_POS_DECR.ID, (int)pushDecel, out errorCode))
 			{
 				textBoxPushDecel.Focus();
 				ShowWriteFailMessage(errorCode);
@@ -1430,13 +1428,13 @@ namespace USBTools
 			}
 			// Push parameters are written after the motion rates and before the mode, so the
 			// command that follows sees a complete setup.
-			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_PPS_RATIO.ID, (int)result5, out errorCode))
+			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_PPS_RATIO.ID, (int)pushRatio, out errorCode))
 			{
 				textBoxPushRatio.Focus();
 				ShowWriteFailMessage(errorCode);
 				return false;
 			}
-			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_PPS_PULLBACK.ID, (int)result6, out errorCode))
+			if (!m_Manager.Comm.Command_WriteObject(m_OBJ_PPS_PULLBACK.ID, (int)pullback, out errorCode))
 			{
 				textBoxPullback.Focus();
 				ShowWriteFailMessage(errorCode);
