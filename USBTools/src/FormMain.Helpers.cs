@@ -21,59 +21,59 @@ namespace USBTools
 		/// </summary>
 		public static string GetObjectWriteErrorMessage(byte result)
 		{
-			string result2 = "";
+			string message = "";
 			switch (result)
 			{
 			case 1:
-				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_OBJ_NOT_EXIST;
+				message = USBTools.Properties.Resources.MESSAGE_OBJWRITE_OBJ_NOT_EXIST;
 				break;
 			case 2:
-				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_OBJ_NOT_EDITABLE;
+				message = USBTools.Properties.Resources.MESSAGE_OBJWRITE_OBJ_NOT_EDITABLE;
 				break;
 			case 3:
-				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_OBJVALUE_OUT_OF_RANGE;
+				message = USBTools.Properties.Resources.MESSAGE_OBJWRITE_OBJVALUE_OUT_OF_RANGE;
 				break;
 			case 4:
-				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_UNKNOWN_CMDVALUE;
+				message = USBTools.Properties.Resources.MESSAGE_OBJWRITE_UNKNOWN_CMDVALUE;
 				break;
 			case 5:
-				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_INCORRECT_OPMODE;
+				message = USBTools.Properties.Resources.MESSAGE_OBJWRITE_INCORRECT_OPMODE;
 				break;
 			case 6:
-				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_ERR_CHANGE_OPMODE;
+				message = USBTools.Properties.Resources.MESSAGE_OBJWRITE_ERR_CHANGE_OPMODE;
 				break;
 			case 7:
-				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_ALARM_ON;
+				message = USBTools.Properties.Resources.MESSAGE_OBJWRITE_ALARM_ON;
 				break;
 			case 8:
-				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_TORQUE_DISABLE;
+				message = USBTools.Properties.Resources.MESSAGE_OBJWRITE_TORQUE_DISABLE;
 				break;
 			case 9:
-				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_OVERRIDE_FAIL;
+				message = USBTools.Properties.Resources.MESSAGE_OBJWRITE_OVERRIDE_FAIL;
 				break;
 			case 10:
-				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_RUN_FAIL;
+				message = USBTools.Properties.Resources.MESSAGE_OBJWRITE_RUN_FAIL;
 				break;
 			case 11:
-				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_WRONG_POSITIONVALUE;
+				message = USBTools.Properties.Resources.MESSAGE_OBJWRITE_WRONG_POSITIONVALUE;
 				break;
 			case 12:
-				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_WRONG_SPEEDVALUE;
+				message = USBTools.Properties.Resources.MESSAGE_OBJWRITE_WRONG_SPEEDVALUE;
 				break;
 			case 13:
-				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_WRONG_PARAMS;
+				message = USBTools.Properties.Resources.MESSAGE_OBJWRITE_WRONG_PARAMS;
 				break;
 			case 14:
-				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_ALREADY_EXECUTED;
+				message = USBTools.Properties.Resources.MESSAGE_OBJWRITE_ALREADY_EXECUTED;
 				break;
 			case 15:
-				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_MOTION_QUEUE;
+				message = USBTools.Properties.Resources.MESSAGE_OBJWRITE_MOTION_QUEUE;
 				break;
 			case 16:
-				result2 = USBTools.Properties.Resources.MESSAGE_OBJWRITE_DRVCOMM_FAILED;
+				message = USBTools.Properties.Resources.MESSAGE_OBJWRITE_DRVCOMM_FAILED;
 				break;
 			}
-			return result2;
+			return message;
 		}
 		/// <summary>
 		/// Per-user log folder under the roaming application data directory, ending in

@@ -59,10 +59,10 @@ using System.Runtime.InteropServices;
     /// </summary>
     public int GetValue(string section, string key) {
       StringBuilder strval = new StringBuilder(255);
-      int zize = GetPrivateProfileString(section, key, "", strval, 255, _filepath);
+      int size = GetPrivateProfileString(section, key, "", strval, 255, _filepath);
       int val = 0;
 
-      if (zize > 0)
+      if (size > 0)
       {
         int.TryParse(strval.ToString(), out val);
       }
@@ -71,7 +71,7 @@ using System.Runtime.InteropServices;
     }
     public string GetString(string section, string key) {
       StringBuilder strval = new StringBuilder(255);
-      int zize = GetPrivateProfileString(section, key, "", strval, 255, _filepath);
+      int size = GetPrivateProfileString(section, key, "", strval, 255, _filepath);
 
       return strval.ToString();
     }
