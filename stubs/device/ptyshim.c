@@ -1,5 +1,5 @@
 /*
- * Stand-in for the USB driver's modem lines (PLAN.md stand-in 3). Not part of the program.
+ * Stand-in for the USB driver's modem lines. Not part of the program.
  *
  * Mono's SerialPort.Open sets DTR and RTS through ioctl TIOCMGET / TIOCMSET / TIOCMBIS /
  * TIOCMBIC (libMonoPosixHelper.so set_signal, get_signals). The STM32 VCP driver accepts them;

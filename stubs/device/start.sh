@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Stand-in for the drive (a device, not rebuilt; PLAN.md "Stand-ins" 2). One command that plugs
+# Stand-in for the drive (a device, not rebuilt). One command that plugs
 # the simulated drive in: builds what is missing, makes a pty pair with socat, links the
 # program's end as COM<n> in the working folder, registers the port in Mono's registry as Windows
 # does for an STM32 VCP (HKLM\SYSTEM\CurrentControlSet\Enum\USB\VID_0483&PID_5740\<serial>\

@@ -67,7 +67,7 @@ namespace DriveStandIn
             StartMotion();
         }
 
-        /// <summary>Set-up of the network part; written with the EtherCAT issue.</summary>
+        /// <summary>Set-up of the network part (Drive.EtherCAT.cs when started as ECAT).</summary>
         partial void StartNetwork();
 
         /// <summary>Answers one request; null means the command sends no reply.</summary>

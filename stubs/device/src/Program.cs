@@ -1,4 +1,4 @@
-// Stand-in for the drive (a device, not rebuilt; PLAN.md "Stand-ins" 2). No drive is attached to
+// Stand-in for the drive (a device, not rebuilt). No drive is attached to
 // these machines: this console program plays the motor drive at the far end of the USB virtual
 // COM port. It serves the protocol of USB_VCP_V1 (64-byte frames AA 3E 01 cmd, little-endian,
 // no checksum) on the pty given on its command line, as an EtherCAT drive or as a drive with no
