@@ -395,7 +395,7 @@ namespace OptionMotorDBSERVO2
             // Converts the jog acceleration field into a rate: (jog speed minus the start-speed
             // object's value) × 1000 / field value. With speed 10000, a start speed of 1000 and a
             // field of 100, the rate is 9000 × 1000 / 100 = 90000.
-            unAcc = (uint)(Math.Max(0.0f, ((float)unMoveSpeed - (float)m_OBJ_START_SPD.value) * 1000.0f) / (float)unAcc);
+            unAcc = (uint)(Math.Max(0.0f, ((float)unMoveSpeed - m_OBJ_START_SPD.value) * 1000.0f) / (float)unAcc);
             // The computed rate is clamped to the acceleration object's min..max before it is
             // written.
             if (unAcc < m_OBJ_POS_ACCR.min)
