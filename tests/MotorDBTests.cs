@@ -66,37 +66,8 @@ namespace Tests
             using (var window = Open())
             {
                 var pages = new List<string>();
-                string result = null;
-                FormCalibrationWizard wizard = null;
-                Drive<FormCalibrationWizard>(w =>
-                {
-                    wizard = w;
-                    Form page = Page(w);
-                    if (!pages.Contains(page.Name))
-                    {
-                        pages.Add(page.Name);
-                    }
-                    if (page is FormSubWizProgress)
-                    {
-                        return false;
-                    }
-                    if (page is FormSubWizParam)
-                    {
-                        SetParam(page);
-                    }
-                    else if (page is FormSubWizMotion)
-                    {
-                        SetMotion(page, 5000);
-                    }
-                    else if (page is FormSubWizFinish)
-                    {
-                        result = SubForms.Field<Label>(page, "labelResult").Text;
-                    }
-                    SubForms.Field<Button>(w, "buttonNext").PerformClick();
-                    return result != null;
-                });
-
-                window.Click("barButtonItemEncCalibration");
+                FormCalibrationWizard wizard;
+                string result = CalibrateToFinish(window, null, pages, out wizard);
 
                 Assert.Null(stepFailure);
                 Assert.Equal(new[] { "FormSubWizWelcome", "FormSubWizParam", "FormSubWizMotion", "FormSubWizProgress", "FormSubWizFinish" }, pages);
@@ -172,35 +143,11 @@ namespace Tests
         {
             using (var window = Open())
             {
-                string result = null;
-                Drive<FormCalibrationWizard>(w =>
-                {
-                    Form page = Page(w);
-                    if (page is FormSubWizProgress)
-                    {
-                        return false;
-                    }
-                    if (page is FormSubWizParam)
-                    {
-                        SetParam(page);
-                    }
-                    else if (page is FormSubWizMotion)
-                    {
-                        SetMotion(page, 5000);
-                        SubForms.Field<TextBox>(page, "textBoxMoveSpeed").Text = "0";
-                    }
-                    else if (page is FormSubWizFinish)
-                    {
-                        result = SubForms.Field<Label>(page, "labelResult").Text;
-                    }
-                    SubForms.Field<Button>(w, "buttonNext").PerformClick();
-                    return result != null;
-                });
-
                 uint moveSpeed = CalibrationData.Instance.MoveSpeed;
                 try
                 {
-                    window.Click("barButtonItemEncCalibration");
+                    FormCalibrationWizard wizard;
+                    string result = CalibrateToFinish(window, "0", new List<string>(), out wizard);
 
                     Assert.Null(stepFailure);
                     Assert.Equal("Operation is cancelled while in progress. Do you confirm to finish?", result);
@@ -403,6 +350,52 @@ namespace Tests
             string file = Path.Combine(device.Workdir, "test.dat");
             File.WriteAllLines(file, lines);
             return MotorDBSERVO2.DownloadFromFile(DriveCommands, file);
+        }
+
+        /// <summary>
+        /// Opens the wizard and goes through its pages to Finish as a user would, on the motion
+        /// page with the given move speed when one is given. Gives the Finish page's text, the
+        /// pages in the order seen and the wizard.
+        /// </summary>
+        string CalibrateToFinish(MainWindow window, string moveSpeed, List<string> pages, out FormCalibrationWizard wizard)
+        {
+            string result = null;
+            FormCalibrationWizard shown = null;
+            Drive<FormCalibrationWizard>(w =>
+            {
+                shown = w;
+                Form page = Page(w);
+                if (!pages.Contains(page.Name))
+                {
+                    pages.Add(page.Name);
+                }
+                if (page is FormSubWizProgress)
+                {
+                    return false;
+                }
+                if (page is FormSubWizParam)
+                {
+                    SetParam(page);
+                }
+                else if (page is FormSubWizMotion)
+                {
+                    SetMotion(page, 5000);
+                    if (moveSpeed != null)
+                    {
+                        SubForms.Field<TextBox>(page, "textBoxMoveSpeed").Text = moveSpeed;
+                    }
+                }
+                else if (page is FormSubWizFinish)
+                {
+                    result = SubForms.Field<Label>(page, "labelResult").Text;
+                }
+                SubForms.Field<Button>(w, "buttonNext").PerformClick();
+                return result != null;
+            });
+
+            window.Click("barButtonItemEncCalibration");
+            wizard = shown;
+            return result;
         }
 
         static Form Page(FormCalibrationWizard wizard)
