@@ -303,6 +303,18 @@ namespace Tests
                 new[] { version.Year, version.Month, version.Day, version.EquipType, version.ScriptVer, version.ProtocolVer, version.FWVer, version.HWVer });
         }
 
+        /// <summary>A nested field of a MotorDB row shows its bits; a signed one (Type INT) with its sign.</summary>
+        [Fact]
+        public void NestedFieldValues()
+        {
+            var xml = new System.Xml.XmlDocument();
+            xml.LoadXml("<nested Type=\"INT\"><offset>4</offset><size>4</size></nested>");
+            var field = new NestMotorDBInfo(xml.DocumentElement) { parent_value = 0xF0 };
+            Assert.Equal("-1", field.ToString());
+            field._unsigned = true;
+            Assert.Equal("15", field.ToString());
+        }
+
         class Tokens : MotorDBSERVO2File
         {
             public string Parse(string line)

@@ -467,7 +467,7 @@ namespace OptionMotorDBSERVO2
             if (_unsigned)
                 return uvalue.ToString();
             else
-                return ((int)uvalue).ToString();
+                return (((int)uvalue << (32 - Size)) >> (32 - Size)).ToString();
         }
         public uint Value
         {
